@@ -122,6 +122,36 @@ namespace SSChanEdit
 			}
 		}
 
+		/// <summary>
+		/// A single click picks the line type (column 4) or opens the voice list (column 6); the
+		/// double-click handler hands those columns here too. Nothing is edited in play mode.
+		/// </summary>
+		private void ProjectData_CellClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (this.SSPlaymode.Checked || e.RowIndex < 0)
+			{
+				return;
+			}
+			switch (e.ColumnIndex)
+			{
+			case 4:
+				this.ProjectData.CurrentCell = this.ProjectData.Rows[e.RowIndex].Cells[4];
+				this.ProjectData.CurrentCell.Value = this.IDialog.ShowViewSl(this.ProjectData.CurrentCell.Value as string ?? "");
+				this.isEdited = true;
+				break;
+			case 6:
+				this.ProjectData.CurrentCell = this.ProjectData.Rows[e.RowIndex].Cells[6];
+				this.ProjectData.BeginEdit(true);
+				ComboBox comboBox = this.ProjectData.EditingControl as ComboBox;
+				if (comboBox != null)
+				{
+					comboBox.DroppedDown = true;
+				}
+				this.isEdited = true;
+				break;
+			}
+		}
+
 		private void SavePrjFile_Click(object sender, EventArgs e)
 		{
 			if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -842,9 +872,8 @@ namespace SSChanEdit
 						streamWriter.WriteLine("Path={0}", this.ProjectData.Rows[list[j]].Cells[7].Value);
 						if (this.ProjectData.Rows[list[j]].Cells[2].Value != null)
 						{
-							// Position is in samples. The cast truncates the seconds before
-							// multiplying, so 12.7 seconds at 44100 gives 529200, not 560070.
-							streamWriter.WriteLine("Position={0}", (int)((TimeSpan)this.ProjectData.Rows[list[j]].Cells[2].Value).TotalSeconds * num2);
+							// Position is in samples: 12.7 seconds at 44100 gives 560070.
+							streamWriter.WriteLine("Position={0}", (int)(((TimeSpan)this.ProjectData.Rows[list[j]].Cells[2].Value).TotalSeconds * num2));
 						}
 						else
 						{

@@ -637,6 +637,19 @@ namespace SSChanEdit
 			}
 		}
 
+		//フォルダを選ぶ(キャンセル時は空文字)
+		private string SelectDirectory(string StartDirectory)
+		{
+			FolderBrowserDialog SelectFolder = new FolderBrowserDialog();
+			SelectFolder.ShowNewFolderButton = true;
+			SelectFolder.SelectedPath = StartDirectory;
+			if (SelectFolder.ShowDialog(this) == DialogResult.OK)
+			{
+				return SelectFolder.SelectedPath;
+			}
+			return "";
+		}
+
 		//指定Waveを削除してファイルとの関連付けを解除する 
 		private void ClearWave_Click(object sender, EventArgs e)
 		{
@@ -686,7 +699,23 @@ namespace SSChanEdit
 			//設定登録
 			SSChanEdit.Properties.Settings pSettings = SSChanEdit.Properties.Settings.Default;
 			// The font goes into Settings but Save is not called here.
-			pSettings.RecFont = ProjectData.Font;
+			pSettings.MainFont = ProjectData.Font;
+		}
+
+		//CoeFontのキー設定
+		private void CoefontSetting_Click(object sender, EventArgs e)
+		{
+			SSChanEdit.Properties.Settings pSettings = SSChanEdit.Properties.Settings.Default;
+			cfOption.CoeFontAccessKey.Text = pSettings.CoeFontAccessKey;
+			cfOption.CoeFontClientKey.Text = pSettings.CoeFontClientKey;
+			cfOption.CoeFontVoiceUUID.Text = pSettings.CoeFontVoiceUUID;
+
+			if (cfOption.ShowDialog(this) == DialogResult.OK)
+			{
+				pSettings.CoeFontAccessKey = cfOption.CoeFontAccessKey.Text;
+				pSettings.CoeFontClientKey = cfOption.CoeFontClientKey.Text;
+				pSettings.CoeFontVoiceUUID = cfOption.CoeFontVoiceUUID.Text;
+			}
 		}
 
 		private void CyclicPrjSave_Click(object sender, EventArgs e)
@@ -1060,17 +1089,11 @@ namespace SSChanEdit
 		//行を入れ替える(Up/Down指定の関数化)
 		private void SwapDGV_Row(System.Data.DataTable Table, int NowIndex, bool isUp)
 		{
-			// Rebuilds the row from its six named columns; any other column is lost. Remove and
-			// insert leave the new row Added, so RejectChanges treats it differently from the
-			// original.
+			// Rebuilds the row from all its columns. Remove and insert leave the new row Added, so
+			// RejectChanges treats it differently from the original.
 			DataRow row = Table.Rows[NowIndex];
 			DataRow newrow = Table.NewRow();
-			newrow["ID"] = row["ID"];
-			newrow["StartTime"] = row["StartTime"];
-			newrow["msgType"] = row["msgType"];
-			newrow["Text"] = row["Text"];
-			newrow["Wave"] = row["Wave"];
-			newrow["Enabled"] = row["Enabled"];
+			newrow.ItemArray = row.ItemArray;
 
 			Table.Rows.RemoveAt(NowIndex);
 			// Moving down from the last row inserts past the end and throws.

@@ -241,6 +241,30 @@ namespace SSChanEdit
                 }
             }
         }
+        //UNIX時間(1970-01-01 00:00 UTCからの秒数)をUTCの日時にする
+        private static DateTime ConvertFromUnixTimestamp(double timestamp)
+        {
+            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(timestamp);
+        }
+
+        //exoのtext値：UTF-16LEのバイト列を16進で書き、4096桁まで0で埋める
+        private static string ConvertText2Exo(string text)
+        {
+            StringBuilder hex = new StringBuilder();
+            foreach (byte b in Encoding.Unicode.GetBytes(text ?? ""))
+            {
+                hex.Append(b.ToString("x2"));
+            }
+            return hex.ToString().PadRight(4096, '0');
+        }
+
+        // The stored keys would be decoded here; this project decodes nothing, so the stored
+        // value is handed on as it is.
+        private static string YukarinetteDist(string value, string key)
+        {
+            return value;
+        }
+
         private void RemakeWave_Click(object sender, EventArgs e)
         {
             // A row with no audio path has nothing to regenerate.

@@ -36,13 +36,13 @@ namespace SSChanEdit
 		}
 
 		[StructLayout(LayoutKind.Auto)]
-		private struct waveHeaderSet
+		private struct WaveHeaderToc
 		{
 			public waveHeader createHeader;
 
 		}
 
-		private static byte[] create(ref waveHeaderSet src)
+		private static byte[] StructToBytes(ref WaveHeaderToc src)
 		{
 			// Builds the fixed 44-byte canonical PCM WAV header, little-endian as BitConverter
 			// produces on Windows. Each field is cut to 2 or 4 bytes by its cast, so values beyond

@@ -546,6 +546,11 @@ namespace SSChanEdit {
             Environment.Exit(0);
         }
 
+        //処理中ダイアログの進捗(0-100)
+        private void ProgressDialog_Set(int Value){
+            pDialog.Progress.Value = Value;
+        }
+
         //プロジェクトを開く
         private void Project_Procedure_Open(string filename, bool AppendMode){
             
@@ -560,10 +565,12 @@ namespace SSChanEdit {
                 dataSet1.ReadXml(filename);
                 ProgressDialog_Set(50);
 
-                // The edited flag and file name are set even in append mode, so the merged project
-                // then counts as unchanged and will be saved over the opened file.
-                isEdited = false;
-                LastFileName = filename;
+                // An appended file is merged into the open project, which keeps its own file name
+                // and counts as edited.
+                isEdited = AppendMode;
+                if (!AppendMode){
+                    LastFileName = filename;
+                }
 
                 //空の場合空欄を追加する
                 if (dataSet1.Tables[0].Rows.Count == 0){
@@ -611,6 +618,15 @@ namespace SSChanEdit {
                     ResentFile2.Text = ResentFile1.Text;
                     ResentFile1.Text = openFileDialog1.FileName;
                 }
+            }
+        }
+
+        //プロジェクト->追加メニュー
+        private void mnu_ProjectAppend_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                Project_Procedure_Open(openFileDialog1.FileName, true);
             }
         }
 

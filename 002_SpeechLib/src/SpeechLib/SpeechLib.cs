@@ -97,4 +97,43 @@ namespace SpeechLib
         [return: MarshalAs(UnmanagedType.Interface)]
         ISpeechObjectTokens GetVoices([MarshalAs(UnmanagedType.BStr), In] string RequiredAttributes = "", [MarshalAs(UnmanagedType.BStr), In] string OptionalAttributes = "");
     }
+    /// <summary>
+    /// The base of every SAPI stream; the voice writes its audio into the one set as
+    /// AudioOutputStream.
+    /// </summary>
+    [ComImport]
+    [Guid("6450336F-7D49-4CED-8097-49D6DEE37294")]
+    [TypeIdentifier]
+    public interface ISpeechBaseStream
+    {
+    }
+
+    /// <summary>
+    /// A voice token, as listed by GetVoices; attributes such as Language (a hex LCID, "411" for
+    /// Japanese), Gender and Name are read by name.
+    /// </summary>
+    [ComImport]
+    [Guid("C74A3ADC-B727-4500-A84A-B526721C8B8C")]
+    [TypeIdentifier]
+    public interface SpObjectToken
+    {
+        [DispId(6)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetAttribute([MarshalAs(UnmanagedType.BStr), In] string AttributeName);
+    }
+
+    [ComImport]
+    [Guid("269316D8-57BD-11D2-9EEE-00C04F797396")]
+    [CoClass(typeof(SpVoiceClass))]
+    public interface SpVoice : ISpeechVoice
+    {
+    }
+
+    [ComImport]
+    [Guid("AF67F125-AB39-4E93-B4A2-CC2E66E182A7")]
+    [CoClass(typeof(SpFileStreamClass))]
+    public interface SpFileStream : ISpeechFileStream
+    {
+    }
 }

@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SSChanEdit.Tests
+{
+    // One UI thread runs every test body, as the editor's message loop would.
+    public static class UI
+    {
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static UI()
+        {
+            var thread = new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action body)
+        {
+            Exception failure = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                work.Add(() => { try { body(); } catch (Exception e) { failure = e; } finally { done.Set(); } });
+                done.Wait();
+            }
+            if (failure != null)
+            {
+                throw new TargetInvocationException(failure.Message, failure);
+            }
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+    }
+
+    // A modal dialog answered as a user would; called on each tick until it returns true.
+    public delegate bool Answer(Form dialog);
+
+    public static class Answers
+    {
+        private static object Field(object target, string name)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return field.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        public static string TextOf(Form dialog)
+        {
+            return dialog.GetType().Name == "MessageBoxForm" ? (string)Field(dialog, "msgbox_text") : dialog.Text;
+        }
+
+        // A message box, answered with the button of that caption (Yes, No, Cancel, OK).
+        public static Answer Message(string button, List<string> seen = null)
+        {
+            return dialog =>
+            {
+                seen?.Add(TextOf(dialog));
+                ((Button[])Field(dialog, "buttons")).First(b => b != null && b.Text == button).PerformClick();
+                return true;
+            };
+        }
+
+        // A file dialog (open or save), answered with a path.
+        public static Answer File(string path)
+        {
+            return dialog =>
+            {
+                var owner = Field(dialog, "owner");
+                ((ComboBox)Field(owner, "fileNameComboBox")).Text = path;
+                ((Button)Field(owner, "openSaveButton")).PerformClick();
+                return true;
+            };
+        }
+
+        public static Answer Folder(string path)
+        {
+            return dialog =>
+            {
+                var owner = (FolderBrowserDialog)Field(dialog, "owner");
+                owner.SelectedPath = path;
+                ((Button)Field(owner, "okButton")).PerformClick();
+                return true;
+            };
+        }
+
+        public static Answer Font(System.Drawing.Font font)
+        {
+            return dialog =>
+            {
+                var owner = (FontDialog)Field(dialog, "owner");
+                owner.Font = font;
+                ((Button)Field(owner, "okButton")).PerformClick();
+                return true;
+            };
+        }
+
+        // The editor's own InputDialog: the boxes are filled, then OK is pressed.
+        public static Answer Input(Action<InputDialog> fill)
+        {
+            return dialog =>
+            {
+                fill((InputDialog)dialog);
+                ((Button)Field(dialog, "InputOK")).PerformClick();
+                return true;
+            };
+        }
+
+        // Presses the form's button of that name.
+        public static void Press(Form form, string button)
+        {
+            ((Button)Field(form, button)).PerformClick();
+        }
+    }
+
+    // The editor's main window as the program builds it, driven through its handlers.
+    public sealed class Editor : IDisposable
+    {
+        public readonly sscEditMain Form;
+        public readonly List<string> Messages = new List<string>();
+        private readonly Queue<Answer> answers = new Queue<Answer>();
+        private readonly List<string> unexpected = new List<string>();
+        private readonly System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 50 };
+        private bool answering;
+
+        public Editor()
+        {
+            Form = new sscEditMain();
+            watcher.Tick += Watch;
+            watcher.Start();
+            Form.Show();
+            UI.Pump(100);
+        }
+
+        public static ApplicationSettingsBase Settings
+        {
+            get { return (ApplicationSettingsBase)typeof(sscEditMain).Assembly.GetType("SSChanEdit.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
+        private void Watch(object sender, EventArgs e)
+        {
+            var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (dialog == null || answering) return;
+            answering = true;
+            try
+            {
+                if (answers.Count == 0)
+                {
+                    unexpected.Add(Answers.TextOf(dialog));
+                    dialog.DialogResult = DialogResult.Cancel;
+                    if (dialog.GetType().Name == "MessageBoxForm") Answers.Message(((Button[])dialog.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Last(b => b != null).Text)(dialog);
+                }
+                else if (answers.Peek()(dialog))
+                {
+                    answers.Dequeue();
+                }
+            }
+            finally
+            {
+                answering = false;
+            }
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)typeof(sscEditMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        }
+
+        public void Set(string field, object value)
+        {
+            typeof(sscEditMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Form, value);
+        }
+
+        public DataGridView Grid { get { return Get<DataGridView>("ProjectData"); } }
+
+        public DataTable Table { get { return Get<DataSet>("dataSet1").Tables["SSCData"]; } }
+
+        public bool Edited { get { return Get<bool>("isEdited"); } }
+
+        // Runs a handler as its menu item, button or key would, answering the dialogs it opens.
+        public object Do(string handler, params Answer[] replies)
+        {
+            return Call(handler, new object[] { Form, EventArgs.Empty }, replies);
+        }
+
+        public object Call(string method, object[] arguments, params Answer[] replies)
+        {
+            foreach (var reply in replies) answers.Enqueue(reply);
+            var target = typeof(sscEditMain).GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == method && m.GetParameters().Length == arguments.Length);
+            object result;
+            try
+            {
+                result = target.Invoke(Form, arguments);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+            UI.Pump(100);
+            Assert.True(answers.Count == 0, method + ": a dialog expected was not shown");
+            Assert.True(unexpected.Count == 0, method + ": unexpected dialog: " + string.Join(" / ", unexpected));
+            return result;
+        }
+
+        public void Key(Keys keys)
+        {
+            Call("ProjectData_KeyDown", new object[] { Grid, new KeyEventArgs(keys) });
+        }
+
+        public void Select(int row, int column)
+        {
+            Grid.CurrentCell = Grid.Rows[row].Cells[column];
+        }
+
+        // Adds rows as an inserted row gets them, with the given cells.
+        public void Rows(params object[][] rows)
+        {
+            foreach (var cells in rows)
+            {
+                var row = Table.NewRow();
+                string[] names = { "ID", "StartTime", "msgType", "Text", "Wave", "VoiceType", "EndTime", "Enabled" };
+                for (int i = 0; i < cells.Length; i++) row[names[i]] = cells[i];
+                Table.Rows.Add(row);
+            }
+        }
+
+        public string Title
+        {
+            get { UI.Pump(150); return Form.Text; }
+        }
+
+        public void Dispose()
+        {
+            watcher.Dispose();
+            Form.Dispose();
+        }
+    }
+
+    public static class Files
+    {
+        public static string Folder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ssc-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        // A 16-bit PCM WAV of the given length, filled with a constant sample value.
+        public static string Wave(string path, double seconds, int rate = 44100, int channels = 1, short value = 1000)
+        {
+            using (var writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(rate, 16, channels)))
+            {
+                int samples = (int)(seconds * rate) * channels;
+                for (int i = 0; i < samples; i++) writer.WriteSample(value / 32768f);
+            }
+            return path;
+        }
+    }
+}
