@@ -127,10 +127,15 @@ namespace SSChanEdit.Tests
             };
         }
 
+        public static T Control<T>(object form, string name)
+        {
+            return (T)Field(form, name);
+        }
+
         // Presses the form's button of that name.
         public static void Press(Form form, string button)
         {
-            ((Button)Field(form, button)).PerformClick();
+            Control<Button>(form, button).PerformClick();
         }
     }
 
@@ -144,8 +149,9 @@ namespace SSChanEdit.Tests
         private readonly System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 50 };
         private bool answering;
 
-        public Editor()
+        public Editor(bool resetSettings = true)
         {
+            if (resetSettings) Settings.Reset();
             Form = new sscEditMain();
             watcher.Tick += Watch;
             watcher.Start();
@@ -206,22 +212,30 @@ namespace SSChanEdit.Tests
 
         public object Call(string method, object[] arguments, params Answer[] replies)
         {
-            foreach (var reply in replies) answers.Enqueue(reply);
             var target = typeof(sscEditMain).GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                 .First(m => m.Name == method && m.GetParameters().Length == arguments.Length);
-            object result;
-            try
+            object result = null;
+            Run(method, () =>
             {
-                result = target.Invoke(Form, arguments);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-            UI.Pump(100);
-            Assert.True(answers.Count == 0, method + ": a dialog expected was not shown");
-            Assert.True(unexpected.Count == 0, method + ": unexpected dialog: " + string.Join(" / ", unexpected));
+                try
+                {
+                    result = target.Invoke(Form, arguments);
+                }
+                catch (TargetInvocationException e)
+                {
+                    throw e.InnerException;
+                }
+            }, replies);
             return result;
+        }
+
+        public void Run(string what, Action action, params Answer[] replies)
+        {
+            foreach (var reply in replies) answers.Enqueue(reply);
+            action();
+            UI.Pump(100);
+            Assert.True(answers.Count == 0, what + ": a dialog expected was not shown");
+            Assert.True(unexpected.Count == 0, what + ": unexpected dialog: " + string.Join(" / ", unexpected));
         }
 
         public void Key(Keys keys)
@@ -234,16 +248,24 @@ namespace SSChanEdit.Tests
             Grid.CurrentCell = Grid.Rows[row].Cells[column];
         }
 
-        // Adds rows as an inserted row gets them, with the given cells.
-        public void Rows(params object[][] rows)
+        // Replaces the project's rows; each is a new row (as inserted) with the given cells.
+        public void Rows(params Line[] lines)
         {
-            foreach (var cells in rows)
+            Table.Clear();
+            foreach (var line in lines)
             {
                 var row = Table.NewRow();
-                string[] names = { "ID", "StartTime", "msgType", "Text", "Wave", "VoiceType", "EndTime", "Enabled" };
-                for (int i = 0; i < cells.Length; i++) row[names[i]] = cells[i];
+                row["ID"] = line.ID;
+                row["StartTime"] = TimeSpan.FromSeconds(line.Start);
+                row["EndTime"] = TimeSpan.FromSeconds(line.End);
+                row["msgType"] = line.Type;
+                row["Text"] = line.Text;
+                row["Wave"] = line.Wave;
+                row["VoiceType"] = line.Voice;
+                row["Enabled"] = line.Enabled;
                 Table.Rows.Add(row);
             }
+            Table.AcceptChanges();
         }
 
         public string Title
@@ -258,8 +280,31 @@ namespace SSChanEdit.Tests
         }
     }
 
+    public class Line
+    {
+        public string ID = "", Type = "音声ガイド", Text = "", Wave = "", Voice = "";
+        public double Start, End;
+        public bool Enabled = true;
+    }
+
     public static class Files
     {
+        // A project file as the editor writes it (the DataSet's XML), one row a text.
+        public static string Project(string path, params string[] texts)
+        {
+            var lines = texts.Select((text, i) => string.Format(
+                "<SSCData><Enabled>true</Enabled><ID>{0}</ID><StartTime>PT{0}S</StartTime><EndTime>PT0S</EndTime><msgType>字幕</msgType><Text>{1}</Text><VoiceType /><Wave /></SSCData>", i + 1, text));
+            System.IO.File.WriteAllText(path, "<?xml version=\"1.0\" standalone=\"yes\"?><NewDataSet>" + string.Concat(lines) + "</NewDataSet>");
+            return path;
+        }
+
+        public static int RowsIn(string project)
+        {
+            var data = new DataSet();
+            data.ReadXml(project);
+            return data.Tables["SSCData"].Rows.Count;
+        }
+
         public static string Folder()
         {
             string path = Path.Combine(Path.GetTempPath(), "ssc-test-" + Guid.NewGuid().ToString("N"));

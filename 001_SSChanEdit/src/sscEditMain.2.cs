@@ -558,15 +558,14 @@ namespace SSChanEdit
 			bool flag2 = true;
 			TimeSpan timeSpan = TimeSpan.Zero;
 			this.ProgressText.Text = "整合性のチェックを実施中…";
-			// The loop stops at RowCount - 1, which excludes the grid's new-row placeholder.
-			// Timing checks stop one row earlier still, because they compare row num with row num
-			// + 1.
-			while (num < this.ProjectData.RowCount - 1)
+			// The loop covers every row (the grid has no new-row placeholder). Timing checks stop
+			// one row earlier, because they compare row num with row num + 1.
+			while (num < this.ProjectData.RowCount)
 			{
 				ProgressBar.Value = num * 100 / ProjectData.RowCount;
 				TimeSpan timeSpan2 = TimeSpan.Zero;
 				TimeSpan timeSpan3 = TimeSpan.Zero;
-				if (num < this.ProjectData.RowCount - 2)
+				if (num < this.ProjectData.RowCount - 1)
 				{
 					try
 					{
@@ -722,10 +721,13 @@ namespace SSChanEdit
 					return;
 				}
 			}
-			// Clear empties the data, and AcceptChanges resets row states so the next change
-			// starts from a clean state.
+			// Clear empties the data and one empty row is added, so the grid (which has no new-row
+			// placeholder) keeps a current row for the insert commands. AcceptChanges resets row
+			// states so the next change starts from a clean state.
 			this.dataSet1.Clear();
+			this.dataTable1.Rows.Add(this.dataTable1.NewRow());
 			this.isEdited = false;
+			this.LastFileName = "";
 			this.dataTable1.AcceptChanges();
 		}
 

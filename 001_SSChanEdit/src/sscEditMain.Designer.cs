@@ -893,6 +893,7 @@ namespace SSChanEdit
             // 
             // ProjectData
             // 
+            this.ProjectData.AllowUserToAddRows = false;
             this.ProjectData.AutoGenerateColumns = false;
             this.ProjectData.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.ProjectData.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
