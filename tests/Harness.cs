@@ -144,7 +144,7 @@ namespace SSChanEdit.Tests
     {
         public readonly sscEditMain Form;
         public readonly List<string> Messages = new List<string>();
-        private readonly Queue<Answer> answers = new Queue<Answer>();
+        private readonly List<Answer> answers = new List<Answer>();
         private readonly List<string> unexpected = new List<string>();
         private readonly System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 50 };
         private bool answering;
@@ -164,28 +164,27 @@ namespace SSChanEdit.Tests
             get { return (ApplicationSettingsBase)typeof(sscEditMain).Assembly.GetType("SSChanEdit.Properties.Settings").GetProperty("Default").GetValue(null); }
         }
 
+        // The answer runs after the tick, so that a dialog it opens in turn is answered too.
         private void Watch(object sender, EventArgs e)
         {
-            var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (dialog == null || answering) return;
+            if (answering || !Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible)) return;
             answering = true;
-            try
+            Form.BeginInvoke((Action)(() =>
             {
+                answering = false;
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null) return;
                 if (answers.Count == 0)
                 {
                     unexpected.Add(Answers.TextOf(dialog));
                     dialog.DialogResult = DialogResult.Cancel;
-                    if (dialog.GetType().Name == "MessageBoxForm") Answers.Message(((Button[])dialog.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Last(b => b != null).Text)(dialog);
+                    if (dialog.GetType().Name == "MessageBoxForm") Answers.Message(Answers.Control<Button[]>(dialog, "buttons").Last(b => b != null).Text)(dialog);
+                    return;
                 }
-                else if (answers.Peek()(dialog))
-                {
-                    answers.Dequeue();
-                }
-            }
-            finally
-            {
-                answering = false;
-            }
+                var answer = answers[0];
+                answers.RemoveAt(0);
+                if (!answer(dialog)) answers.Insert(0, answer);
+            }));
         }
 
         public T Get<T>(string field)
@@ -231,7 +230,7 @@ namespace SSChanEdit.Tests
 
         public void Run(string what, Action action, params Answer[] replies)
         {
-            foreach (var reply in replies) answers.Enqueue(reply);
+            answers.AddRange(replies);
             action();
             UI.Pump(100);
             Assert.True(answers.Count == 0, what + ": a dialog expected was not shown");

@@ -187,7 +187,8 @@ namespace SSChanEdit
 				this.ProjectData.CommitEdit(DataGridViewDataErrorContexts.Commit);
 				try
 				{
-					this.ProjectData.Rows.RemoveAt(this.ProjectData.CurrentRow.Index);
+					// The bound row is deleted from the data (Mono's grid would only drop its own row).
+					((DataRowView)this.ProjectData.CurrentRow.DataBoundItem).Delete();
 				}
 				catch
 				{

@@ -355,15 +355,15 @@ namespace SSChanEdit
 			}
 
 			//現在行の情報を保管
+			int CtrlRowIndex = ProjectData.CurrentRow.Index;
 			string CtrlRowText = (string)dataSet1.Tables["SSCData"].Rows[ProjectData.CurrentRow.Index]["Text"];
 
 			//行を削除
-			this.ProjectData.Rows.RemoveAt(ProjectData.CurrentRow.Index);
+			((DataRowView)ProjectData.CurrentRow.DataBoundItem).Delete();
 
 			//テキストを移行
-			DataRow dr4 = dataSet1.Tables["SSCData"].Rows[ProjectData.CurrentRow.Index];
-			// After the removal the current row moves to a neighbour; that row's text gets a line
-			// break plus the removed text.
+			DataRow dr4 = dataSet1.Tables["SSCData"].Rows[CtrlRowIndex - 1];
+			// The row above gets a line break plus the removed text.
 			dr4["Text"] = dr4["Text"]?.ToString() + "\r\n" + CtrlRowText;
 
 			//編集フラグを立てる
