@@ -237,6 +237,21 @@ namespace SSChanEdit.Tests
             Assert.True(unexpected.Count == 0, what + ": unexpected dialog: " + string.Join(" / ", unexpected));
         }
 
+        // Clicks a menu item of the window, as a user would.
+        public void Menu(string item, params Answer[] replies)
+        {
+            Run(item, () => Get<ToolStripMenuItem>(item).PerformClick(), replies);
+        }
+
+        public object Socket(string member, params object[] arguments)
+        {
+            object socket = Get<object>("SoundSocket");
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            var field = socket.GetType().GetField(member, flags);
+            if (field != null) return field.GetValue(socket);
+            return socket.GetType().GetMethods(flags).First(m => m.Name == member && m.GetParameters().Length == arguments.Length).Invoke(socket, arguments);
+        }
+
         public void Key(Keys keys)
         {
             Call("ProjectData_KeyDown", new object[] { Grid, new KeyEventArgs(keys) });

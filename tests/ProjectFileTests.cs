@@ -181,7 +181,7 @@ namespace SSChanEdit.Tests
                 using (var editor = new Editor())
                 {
                     editor.Do("OpenPrjFile_Click", Answers.File(first));
-                    editor.Do("mnu_ProjectAppend_Click", Answers.File(second));
+                    editor.Menu("mnu_ProjectAppend", Answers.File(second));
                     Assert.Equal(new[] { "a1", "a2", "b1" }, editor.Table.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["Text"]));
                     Assert.Equal(Title("a.slp", true), editor.Title);
                     editor.Do("OverwritePrjFile_Click");

@@ -47,11 +47,12 @@ namespace SSChanEdit
 
 		/// <summary>
 		/// User closing via the title bar only hides the form, so the same instance and its typed
-		/// keys survive for the next ShowDialog.
+		/// keys survive for the next ShowDialog. A close by the OK or Cancel button (a DialogResult,
+		/// which Mono also reports as UserClosing) goes through.
 		/// </summary>
 		private void CoefontOption_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (e.CloseReason.Equals(CloseReason.UserClosing))
+			if (e.CloseReason.Equals(CloseReason.UserClosing) && this.DialogResult == DialogResult.None)
 			{
 				e.Cancel = true;
 				Hide();
