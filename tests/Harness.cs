@@ -105,12 +105,14 @@ namespace SSChanEdit.Tests
             };
         }
 
-        public static Answer Font(System.Drawing.Font font)
+        // The font dialog, answered by picking a size from its list.
+        public static Answer FontSize(int size)
         {
             return dialog =>
             {
-                var owner = (FontDialog)Field(dialog, "owner");
-                owner.Font = font;
+                var owner = Field(dialog, "owner");
+                var sizes = (ListBox)Field(owner, "fontsizeListBox");
+                sizes.SelectedIndex = sizes.FindStringExact(size.ToString());
                 ((Button)Field(owner, "okButton")).PerformClick();
                 return true;
             };
@@ -157,6 +159,8 @@ namespace SSChanEdit.Tests
             watcher.Start();
             Form.Show();
             UI.Pump(100);
+            // A fresh project, whatever the test host's command line made of the first argument.
+            Do("CreateNewProject_Click");
         }
 
         public static ApplicationSettingsBase Settings

@@ -122,8 +122,8 @@ namespace SSChanEdit
 						for (uint i = 0; i < TotalRowWidth; i++)
 						{
 							Int16 ConvNum = 0;
-							file.Write(BitConverter.GetBytes(ConvNum), 0, 1); //L
-							file.Write(BitConverter.GetBytes(ConvNum), 0, 1); //R
+							file.Write(BitConverter.GetBytes(ConvNum), 0, 2); //L
+							file.Write(BitConverter.GetBytes(ConvNum), 0, 2); //R
 						}
 
 
@@ -231,25 +231,14 @@ namespace SSChanEdit
 													int NCk = 0;
 													int NCk2 = 0;
 
-													//L→R→L→R→ならびに
-													Sblk = Sblk.Reverse().ToArray();
-													Dblk = Dblk.Reverse().ToArray();
-
+													//L→R→L→R→ならびに(リトルエンディアンのまま各チャンネルを加算)
 													NCk = BitConverter.ToInt16(Sblk, 0) + BitConverter.ToInt16(Dblk, 0);
-													Sblk = BitConverter.GetBytes(NCk);
-
-													//R→L→R→L→
-													Sblk = Sblk.Reverse().ToArray();
-
-													file.Write(Sblk, 2, 1); //L
-													file.Write(Sblk, 3, 1); //R
+													file.Write(BitConverter.GetBytes((short)NCk), 0, 2); //L
 
 													if (hToc.createHeader.Channel == 2)
 													{
 														NCk2 = BitConverter.ToInt16(Sblk, 2) + BitConverter.ToInt16(Dblk, 2);
-														Sblk = BitConverter.GetBytes(NCk2);
-														file.Write(Sblk, 2, 1); //R
-														file.Write(Sblk, 3, 1); //L
+														file.Write(BitConverter.GetBytes((short)NCk2), 0, 2); //R
 													}
 
 												}
