@@ -45,7 +45,8 @@ namespace SSChanEdit.Tests
                 {
                     editor.Rows(new Line { Text = "こんにちは", Voice = "Japanese/VOICEVOX" }, new Line { Text = "hello", Voice = "English_(America)/SAPI5" },
                         new Line { Text = "off", Voice = "Japanese/LMROID", Enabled = false }, new Line { Text = "kept", Voice = "Japanese/COEIROINK", Wave = kept },
-                        new Line { Text = "preset", Voice = "Preset1/CoeFont" }, new Line { Text = "user", Voice = "ユーザ設定音声/CoeFont" });
+                        new Line { Text = "preset", Voice = "Preset1/CoeFont" }, new Line { Text = "user", Voice = "ユーザ設定音声/CoeFont" },
+                        new Line { Text = "エル", Voice = "Japanese/LMROID" }, new Line { Text = "コエ", Voice = "Japanese/COEIROINK" });
                     Func<int, string> wave = i => (string)editor.Table.Rows[i]["Wave"];
                     var seen = new List<string>();
                     editor.Menu("MakeTTSVoice", Answers.Folder(folder), Answers.Message("OK", seen));
@@ -54,7 +55,7 @@ namespace SSChanEdit.Tests
                     Assert.Equal(44100, Rate(wave(0)));
                     Assert.Equal(folder + "\\TTS_2.wav", wave(1));
                     Assert.Equal(22050, Rate(wave(1)));
-                    Assert.Equal(new[] { "", kept, "" }, new[] { wave(2), wave(3), wave(4) });
+                    Assert.Equal(new[] { "", kept, "", "", "" }, new[] { wave(2), wave(3), wave(4), wave(6), wave(7) });
 
                     editor.Menu("CoefontSetting", CoeFontKeys("access", "secret", ""));
                     Assert.Equal("secret", Editor.Settings["CoeFontClientKey"]);
@@ -63,7 +64,7 @@ namespace SSChanEdit.Tests
                     Assert.Equal("", wave(5));
                     editor.Menu("CoefontSetting", dialog => { Assert.Equal("access", Answers.Control<TextBox>(dialog, "CoeFontAccessKey").Text); return CoeFontKeys("access", "secret", "font-1")(dialog); });
                     editor.Menu("MakeTTSVoice");
-                    Assert.Equal(44100, Rate(wave(5)));
+                    Assert.Equal(new[] { 44100, 44100, 44100 }, new[] { Rate(wave(5)), Rate(wave(6)), Rate(wave(7)) });
 
                     File.WriteAllText(wave(1), "broken");
                     editor.Select(1, 5);
