@@ -298,6 +298,45 @@ namespace SSChanEdit.Tests
         }
     }
 
+    // The built program, started as a user would, seen through the X server's window list and
+    // driven by keys.
+    public static class Desktop
+    {
+        public static readonly string Program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SSChanEdit.exe");
+
+        public static System.Diagnostics.Process Start(string arguments = "")
+        {
+            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Program + "\" " + arguments) { UseShellExecute = false });
+        }
+
+        public static bool Shown(string title)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var list = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
+                string windows = list.StandardOutput.ReadToEnd();
+                list.WaitForExit();
+                Thread.Sleep(500);
+                if (windows.Contains("\"" + title + "\"")) return true;
+            }
+            return false;
+        }
+
+        // Clicks into the window, then types the keys (xdotool's words, e.g. "key alt+f sleep 0.5 key x").
+        public static void Type(string keys)
+        {
+            System.Diagnostics.Process.Start("xdotool", "mousemove 400 300 click 1 sleep 1 " + keys).WaitForExit();
+        }
+
+        // File > Exit, confirmed.
+        public static void Exit()
+        {
+            Type("key alt+f sleep 1 key x");
+            Assert.True(Shown("終了前の確認"));
+            Type("key Return");
+        }
+    }
+
     public class Line
     {
         public string ID = "", Type = "音声ガイド", Text = "", Wave = "", Voice = "";

@@ -16,34 +16,18 @@ namespace SSChanEdit.Tests
             return name + (edited ? " (変更)" : "") + " - サウンドライナー";
         }
 
-        private static bool WindowShown(string title)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                var list = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 });
-                string windows = list.StandardOutput.ReadToEnd();
-                list.WaitForExit();
-                if (windows.Contains("\"" + title + "\"")) return true;
-                System.Threading.Thread.Sleep(200);
-            }
-            return false;
-        }
-
         // Jobs 1 and 4: the program, started with a project file, opens its window on that project, and
         // File > Exit (Alt+F, X) ends it after its confirmation.
         [Fact]
         public void StartWithAProjectAndExitFromTheMenu()
         {
             string project = Files.Project(Path.Combine(Files.Folder(), "first.slp"), "a", "b");
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SSChanEdit.exe");
-            using (var editor = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + project + "\"") { UseShellExecute = false }))
+            using (var editor = Desktop.Start("\"" + project + "\""))
             {
                 try
                 {
-                    Assert.True(WindowShown(Title("first.slp")));
-                    Process.Start("xdotool", "mousemove 400 300 click 1 sleep 0.5 key alt+f sleep 0.5 key x").WaitForExit();
-                    Assert.True(WindowShown("終了前の確認"));
-                    Process.Start("xdotool", "key Return").WaitForExit();
+                    Assert.True(Desktop.Shown(Title("first.slp")));
+                    Desktop.Exit();
                     Assert.True(editor.WaitForExit(10000));
                     Assert.Equal(0, editor.ExitCode);
                 }

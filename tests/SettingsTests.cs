@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -28,6 +29,38 @@ namespace SSChanEdit.Tests
                     Assert.Equal(16f, restarted.Grid.Font.Size);
                 }
             });
+        }
+
+        // Job 19: resetting the settings (Settings > 初期化, confirmed) restores their defaults and
+        // restarts the program.
+        [Fact]
+        public void ResetSettingsRestartsTheProgram()
+        {
+            string untitled = "(名称未設定) - サウンドライナー";
+            string settings = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SSChanEdit");
+            Func<string> stored = () => File.ReadAllText(new DirectoryInfo(settings).GetFiles("user.config", SearchOption.AllDirectories).OrderBy(f => f.LastWriteTime).Last().FullName);
+            using (var first = Desktop.Start())
+            {
+                Assert.True(Desktop.Shown(untitled));
+                Desktop.Type("key alt+o sleep 1 key b");
+                Desktop.Exit();
+                Assert.True(first.WaitForExit(10000));
+            }
+            Assert.Matches("name=\"BackupMode\"[^<]*<value>True</value>", stored());
+            using (var second = Desktop.Start())
+            {
+                Assert.True(Desktop.Shown(untitled));
+                Desktop.Type("key alt+o sleep 1 key r");
+                Assert.True(Desktop.Shown("最終確認"));
+                Desktop.Type("key Return");
+                Assert.True(Desktop.Shown("初期化完了"));
+                Desktop.Type("key Return");
+                Desktop.Exit();
+                Assert.True(second.WaitForExit(10000));
+            }
+            Assert.True(Desktop.Shown(untitled));
+            Desktop.Exit();
+            Assert.Matches("name=\"BackupMode\"[^<]*<value>False</value>", stored());
         }
 
         // Job 19: cyclic backup on and off (on backs up at once), backup now from the status bar, the

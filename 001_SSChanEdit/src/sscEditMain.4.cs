@@ -241,6 +241,7 @@ namespace SSChanEdit
                 }
             }
         }
+
         //UNIX時間(1970-01-01 00:00 UTCからの秒数)をUTCの日時にする
         private static DateTime ConvertFromUnixTimestamp(double timestamp)
         {
