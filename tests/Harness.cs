@@ -304,9 +304,14 @@ namespace SSChanEdit.Tests
     {
         public static readonly string Program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SSChanEdit.exe");
 
+        // The started program keeps its settings here, apart from the user's.
+        public static readonly string Data = Files.Folder();
+
         public static System.Diagnostics.Process Start(string arguments = "")
         {
-            return System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Program + "\" " + arguments) { UseShellExecute = false });
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Program + "\" " + arguments) { UseShellExecute = false };
+            start.EnvironmentVariables["XDG_DATA_HOME"] = Data;
+            return System.Diagnostics.Process.Start(start);
         }
 
         public static bool Shown(string title)

@@ -37,7 +37,7 @@ namespace SSChanEdit.Tests
         public void ResetSettingsRestartsTheProgram()
         {
             string untitled = "(名称未設定) - サウンドライナー";
-            string settings = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SSChanEdit");
+            string settings = Path.Combine(Desktop.Data, "SSChanEdit");
             Func<string> stored = () => File.ReadAllText(new DirectoryInfo(settings).GetFiles("user.config", SearchOption.AllDirectories).OrderBy(f => f.LastWriteTime).Last().FullName);
             using (var first = Desktop.Start())
             {
@@ -94,6 +94,8 @@ namespace SSChanEdit.Tests
                     editor.Menu("AppExecLink_Set");
                     Assert.Equal("SSChanEdit", Registry.ClassesRoot.OpenSubKey(".slp").GetValue(""));
                     Assert.Equal("\"" + Application.ExecutablePath + "\" %1", Registry.ClassesRoot.OpenSubKey("SSChanEdit\\shell\\open\\command").GetValue(""));
+                    Registry.ClassesRoot.DeleteSubKeyTree(".slp");
+                    Registry.ClassesRoot.DeleteSubKeyTree("SSChanEdit");
                 }
             });
         }
