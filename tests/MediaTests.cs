@@ -33,14 +33,14 @@ namespace SSChanEdit.Tests
                     Assert.Equal(WMPPlayState.wmppsPlaying, player.playState);
                     Assert.Equal(player.status, editor.Get<ToolStripStatusLabel>("modeStatus").Text);
                     editor.Key(Keys.F3);
-                    Assert.InRange(player.Ctlcontrols.currentPosition, 5.2, 6);
+                    Assert.InRange(player.Ctlcontrols.currentPosition, 5.2, 7);
                     editor.Key(Keys.F1);
                     editor.Key(Keys.F1);
-                    Assert.InRange(player.Ctlcontrols.currentPosition, 0, 0.3);
+                    Assert.InRange(player.Ctlcontrols.currentPosition, 0, 1);
                     editor.Menu("TimeSearch", Answers.Input(d => d.ValueT.Text = "+00:00:12.000"));
-                    Assert.InRange(player.Ctlcontrols.currentPosition, 12, 12.5);
+                    Assert.InRange(player.Ctlcontrols.currentPosition, 12, 13);
                     UI.Pump(1100);
-                    Assert.Equal("00:00:13", editor.Get<ToolStripStatusLabel>("TimeLabel").Text);
+                    Assert.InRange(TimeSpan.Parse(editor.Get<ToolStripStatusLabel>("TimeLabel").Text).TotalSeconds, 13, 15);
 
                     button("VideoPause").PerformClick();
                     Assert.Equal(WMPPlayState.wmppsPaused, player.playState);

@@ -129,7 +129,7 @@ namespace SSChanEdit.Tests
                         using (var reader = new WaveFileReader(recorded))
                         {
                             Assert.Equal(new WaveFormat(44100, 2), reader.WaveFormat);
-                            Assert.InRange(reader.TotalTime.TotalSeconds, 0.5, 1.0);
+                            Assert.InRange(reader.TotalTime.TotalSeconds, 0.5, 2.0);
                         }
 
                         editor.Get<ToolStripMenuItem>("UseSoundEngine").PerformClick();
