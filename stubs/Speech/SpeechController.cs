@@ -22,9 +22,13 @@ namespace Speech
     {
         private static readonly string[] Families = { "VOICEVOX", "COEIROINK", "LMROID", "SAPI5" };
 
+        // Read from espeak-ng once: MakeTTSVoice asks for a controller on every row.
+        private static readonly Lazy<ESpeak.Voice[]> voices = new Lazy<ESpeak.Voice[]>(
+            () => ESpeak.ListVoices().Where(v => v.Language == "ja" || v.Language.StartsWith("en")).ToArray());
+
         private static ESpeak.Voice[] Voices()
         {
-            return ESpeak.ListVoices().Where(v => v.Language == "ja" || v.Language.StartsWith("en")).ToArray();
+            return voices.Value;
         }
 
         // espeak-ng's Japanese and English voices under each family, and the one CoeFont entry.
