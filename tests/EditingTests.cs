@@ -16,7 +16,8 @@ namespace SSChanEdit.Tests
             return editor.Table.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => (string)r["Text"]).ToArray();
         }
 
-        // Job 7: insert above (Alt+Up) and below, delete, merge into the row above, swap keeping the whole row.
+        // Job 7: insert above (Alt+Up) and below, delete, merge into the row above, swap keeping the whole
+        // row; after a merge the swaps act on the rows shown.
         [Fact]
         public void RowCommands()
         {
@@ -42,6 +43,11 @@ namespace SSChanEdit.Tests
                     editor.Select(2, 5);
                     editor.Do("MergeLine_Click");
                     Assert.Equal(new[] { "a", "b\r\nc", "" }, Texts(editor));
+                    editor.Select(2, 5);
+                    editor.Do("SwapLineU_Click");
+                    Assert.Equal(new[] { "a", "", "b\r\nc" }, Texts(editor));
+                    editor.Select(1, 5);
+                    editor.Do("SwapLineD_Click");
 
                     editor.Select(1, 5);
                     editor.Do("SwapLineU_Click");
@@ -245,7 +251,7 @@ namespace SSChanEdit.Tests
             });
         }
 
-        // Job 17: F2 stamps the player's time into the row and moves to the next enabled row.
+        // Job 17: F2 stamps the player's time into the row (an edit to save) and moves to the next enabled row.
         [Fact]
         public void StampMediaTime()
         {
@@ -260,6 +266,7 @@ namespace SSChanEdit.Tests
                     editor.Select(0, 5);
                     editor.Key(Keys.F2);
                     Assert.Equal(TimeSpan.FromSeconds(75), editor.Table.Rows[0]["StartTime"]);
+                    Assert.True(editor.Edited);
                     Assert.Equal(2, editor.Grid.CurrentCell.RowIndex);
                 }
             });

@@ -41,7 +41,7 @@ namespace SSChanEdit.Tests
 
         // Job 18: the master WAV (44.1 kHz 16-bit stereo) lasts until the latest row ends (a clip's end,
         // or a start without a clip), silent but where each row's clip lands at its start time, and
-        // overlapping clips add up.
+        // overlapping clips add up; a disabled row is neither heard nor counted.
         [Fact]
         public void MasterWave()
         {
@@ -53,7 +53,8 @@ namespace SSChanEdit.Tests
             {
                 using (var editor = new Editor())
                 {
-                    editor.Rows(new Line { Start = 0.5, Wave = first }, new Line { Start = 1.0, Wave = second }, new Line { Start = 1.1, Wave = second }, new Line { Start = 2.0 });
+                    editor.Rows(new Line { Start = 0.5, Wave = first }, new Line { Start = 1.0, Wave = second }, new Line { Start = 1.1, Wave = second }, new Line { Start = 2.0 },
+                        new Line { Start = 1.8, Wave = second, Enabled = false });
                     editor.Menu("MakeMasterWave", Answers.File(master));
                 }
             });
@@ -78,6 +79,7 @@ namespace SSChanEdit.Tests
                 near(1.05, 2000);
                 near(1.2, 4000);
                 near(1.7, 0);
+                near(1.9, 0);
             }
         }
 

@@ -133,7 +133,8 @@ namespace SSChanEdit.Tests
             });
         }
 
-        // Job 4: save as, overwrite save, and the prompt on close (Cancel stays, Yes saves and closes).
+        // Job 4: save as, overwrite save, and the prompt on close (Cancel stays, Yes saves and closes);
+        // File > 終了 ends nothing when its prompt is answered キャンセル or いいえ.
         [Fact]
         public void SaveOverwriteAndClosePrompt()
         {
@@ -151,8 +152,12 @@ namespace SSChanEdit.Tests
                 editor.Do("OverwritePrjFile_Click");
                 Assert.Equal(2, Files.RowsIn(project));
                 Assert.Equal(Title("work.slp"), editor.Title);
+                editor.Menu("AppTerm", Answers.Message("No"));
+                Assert.True(editor.Form.Visible);
 
                 editor.Do("InsertLineD_Click");
+                editor.Menu("AppTerm", Answers.Message("Cancel"));
+                Assert.True(editor.Form.Visible);
                 editor.Run("close", editor.Form.Close, Answers.Message("Cancel"));
                 Assert.True(editor.Form.Visible);
                 editor.Run("close", editor.Form.Close, Answers.Message("Yes"));

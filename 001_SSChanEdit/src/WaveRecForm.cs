@@ -228,6 +228,7 @@ namespace SSChanEdit
 			// 
 			// MessageText
 			// 
+			this.MessageText.ContextMenuStrip = this.contextMenuStrip1;
 			this.MessageText.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.MessageText.Font = new System.Drawing.Font("ＭＳ ゴシック", 26.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.MessageText.Location = new System.Drawing.Point(0, 0);

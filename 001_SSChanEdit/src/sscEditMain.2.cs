@@ -39,10 +39,11 @@ namespace SSChanEdit
 						this.CellColorValidate(this.ProjectData.CurrentRow.Index);
 						break;
 					case 1:
-						// Columns 1 and 5 are edited inline. Returning here skips the commit and
-						// the isEdited flag below, so the grid commits the text itself when
-						// editing ends.
+						// Columns 1 and 5 are edited inline. The grid commits the text itself when
+						// editing ends, so the commit below is skipped; the project is marked
+						// edited here.
 						this.ProjectData.BeginEdit(false);
+						this.isEdited = true;
 						return;
 					case 2:
 						// The time dialog opens on the cell's current TimeSpan. An empty cell
@@ -60,6 +61,7 @@ namespace SSChanEdit
 						return;
 					case 5:
 						this.ProjectData.BeginEdit(false);
+						this.isEdited = true;
 						return;
 					case 7:
 						this.openWave.FileName = "*.wav";
@@ -507,6 +509,7 @@ namespace SSChanEdit
 			// cell to the next enabled row. This allows cues to be captured in sequence while the
 			// video plays.
 			this.ProjectData.CurrentRow.Cells[2].Value = TimeSpan.Parse(this.TimeLabel.Text);
+			this.isEdited = true;
 			int num = this.ProjectData.CurrentRow.Index;
 			while (num < this.ProjectData.RowCount - 1 && this.ProjectData.CurrentCell != null)
 			{

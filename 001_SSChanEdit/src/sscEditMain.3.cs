@@ -48,12 +48,12 @@ namespace SSChanEdit
 					
 					System.TimeSpan SelTime = new TimeSpan(0);
 
-					// Finds the latest end time over all rows: start time plus clip length, or
-					// just the start time when the clip file is missing. The result sets the
-					// master file length.
+					// Finds the latest end time over the enabled rows (only they are mixed below):
+					// start time plus clip length, or just the start time when the clip file is
+					// missing. The result sets the master file length.
 					for (int i = 0; i < ProjectData.Rows.Count; i++)
                     {
-                        if (!ProjectData.Rows[i].IsNewRow)
+                        if (!ProjectData.Rows[i].IsNewRow && (bool)ProjectData.Rows[i].Cells[0].Value)
                         {
 
 							//終了時間の算出
@@ -130,7 +130,7 @@ namespace SSChanEdit
 						//Part2：平面の上から書きこみ開始
 						for (int j = 0; j < ProjectData.Rows.Count; j++)
 						{
-							if (!ProjectData.Rows[j].IsNewRow)
+							if (!ProjectData.Rows[j].IsNewRow && (bool)ProjectData.Rows[j].Cells[0].Value)
 							{
 
                                 ProgressText.Text = string.Format("ファイルのフォーマットを合わせています…({0}/{1})", j, ProjectData.Rows.Count);
@@ -354,6 +354,10 @@ namespace SSChanEdit
 			DataRow dr4 = dataSet1.Tables["SSCData"].Rows[CtrlRowIndex - 1];
 			// The row above gets a line break plus the removed text.
 			dr4["Text"] = dr4["Text"]?.ToString() + "\r\n" + CtrlRowText;
+
+			// AcceptChanges makes the removal final, as in DeleteLine_Click, so no Deleted row is
+			// left in the table and its indexes match the grid rows again for swaps and inserts.
+			dataSet1.Tables["SSCData"].AcceptChanges();
 
 			//編集フラグを立てる
 			isEdited = true;

@@ -540,10 +540,13 @@ namespace SSChanEdit {
 
         //アプリケーション終了
         private void AppTerm_Click(object sender, EventArgs e){
-            Application.Exit();
-            // Environment.Exit ends the process straight away, so FormClosing and its save prompt
-            // are not reached through this path.
-            Environment.Exit(0);
+            // Application.Exit raises FormClosing with its prompt; the process is ended only when
+            // no form cancelled the exit (キャンセル, or いいえ to 終了しますか？).
+            CancelEventArgs ExitCancel = new CancelEventArgs();
+            Application.Exit(ExitCancel);
+            if (!ExitCancel.Cancel){
+                Environment.Exit(0);
+            }
         }
 
         //処理中ダイアログの進捗(0-100)
