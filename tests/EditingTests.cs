@@ -64,7 +64,11 @@ namespace SSChanEdit.Tests
             });
         }
 
-        // Job 7: cell editing by double-click, Enter and Shift+Enter, and the arrow keys.
+        // Job 7: cell editing as a user does it, through the grid's own mouse and key handling: a
+        // double-click, Enter or Shift+Enter edits the current cell once and keeps the value (ID and
+        // text inline, the flag toggled, times by the dialog, the type by its list, the wave by the file
+        // dialog), no other row changes, an inline box left open stays with its row when rows are
+        // inserted or deleted, and Up/Down move one row and stop at the ends.
         [Fact]
         public void CellEditing()
         {
@@ -73,35 +77,45 @@ namespace SSChanEdit.Tests
             {
                 using (var editor = new Editor())
                 {
-                    editor.Rows(new Line { ID = "1", Text = "a", Start = 3 }, new Line { ID = "2", Text = "b" });
+                    editor.Rows(new Line { ID = "1", Text = "a", Start = 3 }, new Line { ID = "2", Text = "b" }, new Line { ID = "3", Text = "c" });
                     var row = editor.Table.Rows[0];
-                    Action doubleClick = () => editor.Call("ProjectData_CellMouseDoubleClick", new object[] { editor.Grid, null });
+                    Func<string[]> ids = () => editor.Table.Rows.Cast<DataRow>().Select(r => (string)r["ID"]).ToArray();
+
+                    editor.Input(0, 5, "click --repeat 2 --delay 60 1");
+                    editor.Input(0, 5, "type x");
+                    editor.Grid.EndEdit();
+                    Assert.Equal("x", row["Text"]);
+                    Assert.True(editor.Edited);
 
                     editor.Select(0, 0);
-                    doubleClick();
-                    Assert.Equal(false, row["Enabled"]);
+                    editor.Input(0, 0, "key shift+Return");
+                    Assert.Equal(new object[] { false, true }, new[] { row["Enabled"], editor.Table.Rows[1]["Enabled"] });
                     Assert.Equal(Color.Gray, editor.Grid.Rows[0].Cells[5].Style.BackColor);
 
                     editor.Select(0, 2);
-                    editor.Call("ProjectData_CellMouseDoubleClick", new object[] { editor.Grid, null },
+                    editor.Input(0, 2, "click --repeat 2 --delay 60 1",
                         Answers.Input(d => { Assert.Equal("+00:00:03.000", d.ValueT.Text); d.ValueT.Text = "+00:01:02.500"; }));
                     Assert.Equal(TimeSpan.FromSeconds(62.5), row["StartTime"]);
 
+                    // A click into the current cell opens Mono's inline box; its text stays in its own row.
+                    editor.Select(1, 1);
+                    editor.Input(1, 1, "click 1");
+                    editor.Do("InsertLineU_Click");
+                    editor.Grid.EndEdit();
+                    Assert.Equal(new[] { "1", "", "2", "3" }, ids());
+                    editor.Select(2, 1);
+                    editor.Input(2, 1, "click 1");
+                    editor.Do("DeleteLine_Click", Answers.Message("Yes"));
+                    editor.Grid.EndEdit();
+                    Assert.Equal(new[] { "1", "", "3" }, ids());
+
                     editor.Select(0, 4);
-                    editor.Call("ProjectData_KeyPress", new object[] { editor.Grid, new KeyPressEventArgs('\r') },
-                        Answers.Input(d => Answers.Control<ComboBox>(d, "ValueSl").SelectedIndex = 1));
-                    Assert.Equal("字幕", row["msgType"]);
+                    editor.Input(0, 4, "key Return", Answers.Input(d => Answers.Control<ComboBox>(d, "ValueSl").SelectedIndex = 1));
+                    Assert.Equal(new[] { "字幕", "" }, new[] { row["msgType"], editor.Table.Rows[1]["msgType"] });
 
                     editor.Select(0, 7);
-                    editor.Call("ProjectData_KeyDown", new object[] { editor.Grid, new KeyEventArgs(Keys.Shift | Keys.Enter) }, Answers.File(wave));
+                    editor.Input(0, 7, "key shift+Return", Answers.File(wave));
                     Assert.Equal(wave, row["Wave"]);
-
-                    editor.Select(0, 5);
-                    doubleClick();
-                    Assert.True(editor.Grid.IsCurrentCellInEditMode);
-                    editor.Grid.EditingControl.Text = "edited";
-                    editor.Grid.EndEdit();
-                    Assert.Equal("edited", row["Text"]);
 
                     editor.Call("ProjectData_CellClick", new object[] { editor.Grid, new DataGridViewCellEventArgs(6, 1) });
                     Assert.Equal(6, editor.Grid.CurrentCell.ColumnIndex);
@@ -110,13 +124,12 @@ namespace SSChanEdit.Tests
                     editor.Grid.EndEdit();
 
                     editor.Select(0, 5);
-                    editor.Key(Keys.Down);
+                    editor.Input(0, 5, "key Down");
                     Assert.Equal(1, editor.Grid.CurrentCell.RowIndex);
-                    editor.Key(Keys.Down);
+                    editor.Input(1, 5, "key Down key Down");
+                    Assert.Equal(2, editor.Grid.CurrentCell.RowIndex);
+                    editor.Input(2, 5, "key Up");
                     Assert.Equal(1, editor.Grid.CurrentCell.RowIndex);
-                    editor.Key(Keys.Up);
-                    Assert.Equal(0, editor.Grid.CurrentCell.RowIndex);
-                    Assert.True(editor.Edited);
                 }
             });
         }

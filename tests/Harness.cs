@@ -266,6 +266,21 @@ namespace SSChanEdit.Tests
             Grid.CurrentCell = Grid.Rows[row].Cells[column];
         }
 
+        // Real input from the X server, as a user gives it: the pointer is put on the cell, then
+        // xdotool's words run (e.g. "click --repeat 2 --delay 60 1", "key shift+Return") and the
+        // grid handles them with its own mouse and key processing.
+        public void Input(int row, int column, string words, params Answer[] replies)
+        {
+            var cell = Grid.GetCellDisplayRectangle(column, row, false);
+            var at = Grid.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            Grid.Focus();
+            Run(words, () =>
+            {
+                System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " sleep 0.3 " + words).WaitForExit();
+                UI.Pump(500);
+            }, replies);
+        }
+
         // Replaces the project's rows; each is a new row (as inserted) with the given cells.
         public void Rows(params Line[] lines)
         {

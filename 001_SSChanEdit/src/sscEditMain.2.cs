@@ -28,6 +28,9 @@ namespace SSChanEdit
 		{
 			if (this.SSPlaymode.Checked == false && this.ProjectData.CurrentCell != null)
 			{
+				// Mono's grid opens its inline text box on a click into the current cell, whatever
+				// the EditMode. It is closed unchanged here, so the commit below keeps the value set.
+				this.ProjectData.CancelEdit();
 				try
 				{
 					switch (this.ProjectData.CurrentCell.ColumnIndex)
@@ -166,6 +169,9 @@ namespace SSChanEdit
 
 		private void InsertLineD_Click(object sender, EventArgs e)
 		{
+			// An inline edit left open (Mono opens one on a click into the current cell) is ended
+			// first, so that its text stays in its own row and does not land in the new one.
+			this.ProjectData.EndEdit();
 			DataRow dataRow = this.dataSet1.Tables["SSCData"].NewRow();
 			// The new row goes just below the current row. The table index is taken from the grid
 			// row index, which holds only while the grid is neither sorted nor filtered.
@@ -175,6 +181,7 @@ namespace SSChanEdit
 
 		private void InsertLineU_Click(object sender, EventArgs e)
 		{
+			this.ProjectData.EndEdit();
 			DataRow dataRow = this.dataSet1.Tables["SSCData"].NewRow();
 			// The new row goes at the current index, which pushes the current row down by one.
 			this.dataSet1.Tables["SSCData"].Rows.InsertAt(dataRow, this.ProjectData.CurrentRow.Index);
@@ -185,8 +192,9 @@ namespace SSChanEdit
 		{
 			if (MessageBox.Show("行を削除します。\r\nこの作業はやり直しができませんので、事前バックアップをお薦めします。\r\nよろしいですか？", "重要な確認", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 			{
-				// Pending cell edits are committed first so the removal acts on settled data.
-				this.ProjectData.CommitEdit(DataGridViewDataErrorContexts.Commit);
+				// Pending cell edits are committed and the inline box closed first, so the removal
+				// acts on settled data and no box left open writes into the next row.
+				this.ProjectData.EndEdit();
 				try
 				{
 					// The bound row is deleted from the data (Mono's grid would only drop its own row).

@@ -343,6 +343,9 @@ namespace SSChanEdit
 				return;
 			}
 
+			//開いたままのセル編集を先に確定する(その行の値のまま)
+			ProjectData.EndEdit();
+
 			//現在行の情報を保管
 			int CtrlRowIndex = ProjectData.CurrentRow.Index;
 			string CtrlRowText = (string)dataSet1.Tables["SSCData"].Rows[ProjectData.CurrentRow.Index]["Text"];
@@ -924,16 +927,16 @@ namespace SSChanEdit
 				//0じゃない。一番上じゃなければ
 				if (pSelectPos > 0)
 				{
-					// Scrolls one row along with the selection so the current row stays in view;
-					// e.Handled stops the grid's own arrow handling.
+					// Scrolls one row along with the selection so the current row stays in view,
+					// and moves to the start-time column; the grid's own arrow handling then moves
+					// one row (Mono's grid does so even when e.Handled is set).
 					if (ProjectData.FirstDisplayedScrollingRowIndex > 0)
 					{
 						ProjectData.FirstDisplayedScrollingRowIndex--;
 					}
 					
-					this.ProjectData.CurrentCell = this.ProjectData.Rows[pSelectPos - 1].Cells[2];
+					this.ProjectData.CurrentCell = this.ProjectData.Rows[pSelectPos].Cells[2];
 				}
-				e.Handled = true;
 			}
 
 			//下移動(バグ潰し用途命令)
@@ -955,9 +958,8 @@ namespace SSChanEdit
 						ProjectData.FirstDisplayedScrollingRowIndex++;
 					}
 
-					this.ProjectData.CurrentCell = this.ProjectData.Rows[pSelectPos + 1].Cells[2];
+					this.ProjectData.CurrentCell = this.ProjectData.Rows[pSelectPos].Cells[2];
 				}
-				e.Handled = true;
 			}
 
 			if (
@@ -1064,18 +1066,26 @@ namespace SSChanEdit
 				e.Handled = true;
 			}
 
-			//セルのダブルクリック相当
+			//セルのダブルクリック相当(Enter, Shift+Enter)
 			if (
 				(e.Alt == false) &&
-				(e.Shift == true) &&
 				(e.Control == false) &&
 				(e.KeyCode == Keys.Enter)
 				)
 			{
+				// Mono's grid moves down a row after this handler even when e.Handled is set, so
+				// the edit runs once the key is processed, on the cell where Enter was pressed.
+				// SuppressKeyPress keeps the '\r' KeyPress from editing a second time.
 				// Passes null event args, so the double-click handler must not use e.
-				ProjectData_CellMouseDoubleClick(sender, null);
+				DataGridViewCell EnterCell = this.ProjectData.CurrentCell;
+				this.BeginInvoke((Action)(() =>
+				{
+					this.ProjectData.CurrentCell = EnterCell;
+					ProjectData_CellMouseDoubleClick(sender, null);
+				}));
 
 				e.Handled = true;
+				e.SuppressKeyPress = true;
 			}
 		}
 
@@ -1083,7 +1093,9 @@ namespace SSChanEdit
 		private void SwapDGV_Row(System.Data.DataTable Table, int NowIndex, bool isUp)
 		{
 			// Rebuilds the row from all its columns. Remove and insert leave the new row Added, so
-			// RejectChanges treats it differently from the original.
+			// RejectChanges treats it differently from the original. An inline edit left open is
+			// ended first, so that its text stays in its own row.
+			ProjectData.EndEdit();
 			DataRow row = Table.Rows[NowIndex];
 			DataRow newrow = Table.NewRow();
 			newrow.ItemArray = row.ItemArray;
