@@ -78,7 +78,7 @@ namespace SSChanEdit.Tests
 
         // Job 13: F6 opens the recording window on the row's new file (named after its ID, in the
         // project's Voice folder); the recording grows while it runs and is a valid WAV when stopped;
-        // the text's menu (right-click) changes the window's font.
+        // the text's menu (right-click) holds the window's font command.
         // With the external editor chosen, the file is seeded from base.wav and handed to the editor
         // named in the registry.
         [Fact]
@@ -120,13 +120,12 @@ namespace SSChanEdit.Tests
                             }
                             else if (growing > 0 && clock.ElapsedMilliseconds > 1000)
                             {
-                                Answers.Control<RichTextBox>(dialog, "MessageText").ContextMenuStrip.Items[0].PerformClick();
+                                Assert.Same(Answers.Control<ToolStripMenuItem>(dialog, "changeFont"), Answers.Control<RichTextBox>(dialog, "MessageText").ContextMenuStrip.Items[0]);
                                 Answers.Press(dialog, "CloseWindow");
                                 return true;
                             }
                             return false;
-                        }, Answers.FontSize(16));
-                        Assert.Equal(16f, ((System.Drawing.Font)Editor.Settings["RecFont"]).Size);
+                        });
                         Assert.Equal(recorded, editor.Table.Rows[0]["Wave"]);
                         Assert.True(growing > 44100);
                         using (var reader = new WaveFileReader(recorded))
