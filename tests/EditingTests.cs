@@ -81,6 +81,14 @@ namespace SSChanEdit.Tests
                     var row = editor.Table.Rows[0];
                     Func<string[]> ids = () => editor.Table.Rows.Cast<DataRow>().Select(r => (string)r["ID"]).ToArray();
 
+                    // A click into the current text cell opens Mono's box; an edit there marks the
+                    // project too.
+                    editor.Select(1, 5);
+                    editor.Input(1, 5, "click 1 type z");
+                    editor.Grid.EndEdit();
+                    Assert.Equal("z", editor.Table.Rows[1]["Text"]);
+                    Assert.True(editor.Edited);
+
                     editor.Input(0, 5, "click --repeat 2 --delay 60 1");
                     editor.Input(0, 5, "type x");
                     editor.Grid.EndEdit();
@@ -89,13 +97,18 @@ namespace SSChanEdit.Tests
 
                     editor.Select(0, 0);
                     editor.Input(0, 0, "key shift+Return");
-                    Assert.Equal(new object[] { false, true }, new[] { row["Enabled"], editor.Table.Rows[1]["Enabled"] });
-                    Assert.Equal(Color.Gray, editor.Grid.Rows[0].Cells[5].Style.BackColor);
+                    // A double-click turns a flag over once, and a plain click leaves it.
+                    editor.Input(1, 0, "click --repeat 2 --delay 60 1");
+                    editor.Input(2, 0, "click 1");
+                    Assert.Equal(new object[] { false, false, true }, editor.Table.Rows.Cast<DataRow>().Select(r => r["Enabled"]));
+                    Assert.Equal(Color.Gray, editor.Grid.Rows[1].Cells[5].Style.BackColor);
 
                     editor.Select(0, 2);
                     editor.Input(0, 2, "click --repeat 2 --delay 60 1",
                         Answers.Input(d => { Assert.Equal("+00:00:03.000", d.ValueT.Text); d.ValueT.Text = "+00:01:02.500"; }));
                     Assert.Equal(TimeSpan.FromSeconds(62.5), row["StartTime"]);
+                    editor.Input(0, 2, "click 1");
+                    Assert.False(editor.Grid.IsCurrentCellInEditMode);
 
                     // A click into the current cell opens Mono's inline box; its text stays in its own row.
                     editor.Select(1, 1);

@@ -28,8 +28,9 @@ namespace SSChanEdit
 		{
 			if (this.SSPlaymode.Checked == false && this.ProjectData.CurrentCell != null)
 			{
-				// Mono's grid opens its inline text box on a click into the current cell, whatever
-				// the EditMode. It is closed unchanged here, so the commit below keeps the value set.
+				// Mono's grid opens its inline box on a click into the current cell, whatever the
+				// EditMode; the columns edited here through dialogs are read-only, so it cannot open
+				// there. A box left open is closed unchanged, so the commit below keeps the value set.
 				this.ProjectData.CancelEdit();
 				try
 				{
@@ -130,6 +131,7 @@ namespace SSChanEdit
 		/// <summary>
 		/// A single click picks the line type (column 4) or opens the voice list (column 6); the
 		/// double-click handler hands those columns here too. Nothing is edited in play mode.
+		/// A click into the current ID or text cell opens Mono's inline box (columns 1 and 5).
 		/// </summary>
 		private void ProjectData_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
@@ -139,6 +141,14 @@ namespace SSChanEdit
 			}
 			switch (e.ColumnIndex)
 			{
+			case 1:
+			case 5:
+				// The box marks the project edited, as the double-click's inline edit does.
+				if (this.ProjectData.IsCurrentCellInEditMode)
+				{
+					this.isEdited = true;
+				}
+				break;
 			case 4:
 				this.ProjectData.CurrentCell = this.ProjectData.Rows[e.RowIndex].Cells[4];
 				this.ProjectData.CurrentCell.Value = this.IDialog.ShowViewSl(this.ProjectData.CurrentCell.Value as string ?? "");

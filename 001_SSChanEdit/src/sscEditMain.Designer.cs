@@ -925,6 +925,7 @@ namespace SSChanEdit
             this.itemEnabled.DataPropertyName = "Enabled";
             this.itemEnabled.HeaderText = "有効";
             this.itemEnabled.Name = "itemEnabled";
+            this.itemEnabled.ReadOnly = true;
             this.itemEnabled.Width = 40;
             // 
             // iDDataGridViewTextBoxColumn
@@ -941,6 +942,7 @@ namespace SSChanEdit
             this.StartTime.DefaultCellStyle = dataGridViewCellStyle1;
             this.StartTime.HeaderText = "開始";
             this.StartTime.Name = "StartTime";
+            this.StartTime.ReadOnly = true;
             this.StartTime.Width = 90;
             // 
             // EndTime
@@ -950,6 +952,7 @@ namespace SSChanEdit
             this.EndTime.DefaultCellStyle = dataGridViewCellStyle2;
             this.EndTime.HeaderText = "終了";
             this.EndTime.Name = "EndTime";
+            this.EndTime.ReadOnly = true;
             this.EndTime.Width = 90;
             // 
             // msgType
@@ -957,6 +960,7 @@ namespace SSChanEdit
             this.msgType.DataPropertyName = "msgType";
             this.msgType.HeaderText = "種別";
             this.msgType.Name = "msgType";
+            this.msgType.ReadOnly = true;
             this.msgType.Width = 80;
             // 
             // cText
@@ -978,6 +982,7 @@ namespace SSChanEdit
             this.cWave.DataPropertyName = "Wave";
             this.cWave.HeaderText = "Wave";
             this.cWave.Name = "cWave";
+            this.cWave.ReadOnly = true;
             this.cWave.Width = 200;
             // 
             // dataSet1
