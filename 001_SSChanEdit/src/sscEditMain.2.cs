@@ -28,10 +28,6 @@ namespace SSChanEdit
 		{
 			if (this.SSPlaymode.Checked == false && this.ProjectData.CurrentCell != null)
 			{
-				// Mono's grid opens its inline box on a click into the current cell, whatever the
-				// EditMode; the columns edited here through dialogs are read-only, so it cannot open
-				// there. A box left open is closed unchanged, so the commit below keeps the value set.
-				this.ProjectData.CancelEdit();
 				try
 				{
 					switch (this.ProjectData.CurrentCell.ColumnIndex)
