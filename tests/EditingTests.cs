@@ -17,7 +17,7 @@ namespace SSChanEdit.Tests
         }
 
         // Job 7: insert above (Alt+Up) and below, delete, merge into the row above, swap keeping the whole
-        // row; after a merge the swaps act on the rows shown.
+        // row; after a merge the swaps act on the rows shown; an empty (DBNull) text merges as empty.
         [Fact]
         public void RowCommands()
         {
@@ -60,6 +60,11 @@ namespace SSChanEdit.Tests
                     Assert.Equal(new[] { "a", "b\r\nc", "" }, Texts(editor));
                     Assert.Equal("Japanese/VOICEVOX", editor.Table.Rows[1]["VoiceType"]);
                     Assert.True(editor.Edited);
+
+                    editor.Table.Rows[2]["Text"] = DBNull.Value;
+                    editor.Select(2, 5);
+                    editor.Do("MergeLine_Click");
+                    Assert.Equal(new[] { "a", "b\r\nc\r\n" }, Texts(editor));
                 }
             });
         }
@@ -147,7 +152,8 @@ namespace SSChanEdit.Tests
             });
         }
 
-        // The time dialog's checks: an unfilled digit and a missing sign are refused; "-" negates.
+        // The time dialog's checks: an unfilled digit, a missing sign and 60 or more seconds are refused;
+        // "-" negates.
         [Fact]
         public void TimeDialogChecks()
         {
@@ -161,9 +167,11 @@ namespace SSChanEdit.Tests
                     editor.Do("SetTimeOffset_Click",
                         Answers.Input(d => d.ValueT.Text = "+00:00:1"), Answers.Message("OK", seen),
                         Answers.Input(d => d.ValueT.Text = "000:00:10.000"), Answers.Message("OK", seen),
+                        Answers.Input(d => d.ValueT.Text = "+00:00:75.000"), Answers.Message("OK", seen),
                         Answers.Input(d => d.ValueT.Text = "-00:00:10.250"));
                     Assert.Contains("未入力の桁", seen[0]);
                     Assert.Contains("＋あるいは－", seen[1]);
+                    Assert.Contains("範囲を超えて", seen[2]);
                     Assert.Equal(TimeSpan.FromSeconds(9.75), editor.Table.Rows[0]["StartTime"]);
                 }
             });
@@ -214,7 +222,8 @@ namespace SSChanEdit.Tests
             });
         }
 
-        // Job 10: move every wave to another folder, assign waves from a folder by either rule, clear one.
+        // Job 10: move every wave to another folder, assign waves from a folder by either rule (a row with
+        // an empty (DBNull) ID gets none by ID), clear one.
         [Fact]
         public void WavePaths()
         {
@@ -238,6 +247,7 @@ namespace SSChanEdit.Tests
                     editor.Select(0, 7);
                     editor.Do("ClearWave_Click");
                     Assert.Equal("", editor.Table.Rows[0]["Wave"]);
+                    editor.Table.Rows[2]["ID"] = DBNull.Value;
                     editor.Do("WaveAutoAssign_Click", Answers.Folder(folder), Answers.Message("Yes"));
                     Assert.Equal(Path.Combine(folder, "s1.wav"), editor.Table.Rows[0]["Wave"]);
                     Assert.Equal(Path.Combine(folder, "gone.wav"), editor.Table.Rows[1]["Wave"]);

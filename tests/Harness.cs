@@ -157,6 +157,9 @@ namespace SSChanEdit.Tests
             Form = new sscEditMain();
             watcher.Tick += Watch;
             watcher.Start();
+            // The test host's own first argument reaches Form1_Shown as a project file, which can't
+            // be read: that is reported.
+            if (Environment.GetCommandLineArgs().Length > 1) answers.Add(Answers.Message("OK"));
             Form.Show();
             UI.Pump(100);
             // A fresh project, whatever the test host's command line made of the first argument.

@@ -72,7 +72,8 @@ namespace SSChanEdit.Tests
         }
 
         // Job 16: in check mode each enabled row fires at its start time: captions and guide texts are
-        // shown and guide waves played; with "stop earlier clips" only the latest keeps playing.
+        // shown and guide waves played; with "stop earlier clips" only the latest keeps playing. Empty
+        // (DBNull) text and wave cells do not stop it at their row.
         [Fact]
         public void CheckModeFiresRowsAtTheirTimes()
         {
@@ -85,6 +86,8 @@ namespace SSChanEdit.Tests
                 {
                     editor.Rows(new Line { Type = "字幕", Text = "cap" }, new Line { Start = 0.3, Text = "guide", Wave = clip },
                         new Line { Start = 0.35, Text = "off", Enabled = false }, new Line { Start = 0.4, Text = "second", Wave = clip });
+                    editor.Table.Rows[0]["Wave"] = DBNull.Value;
+                    editor.Table.Rows[1]["Text"] = DBNull.Value;
                     var playing = (System.Collections.IList)editor.Socket("PlayList");
                     editor.Do("ReadMovie_Click", Answers.File(movie));
                     editor.Select(0, 2);

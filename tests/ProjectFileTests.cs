@@ -99,7 +99,8 @@ namespace SSChanEdit.Tests
         }
 
         // Job 3: opening projects fills the recent list, newest first, without repeating the top entry;
-        // the recent and backup entries open their files.
+        // the recent and backup entries open their files. Open asks first to save unsaved work; a file
+        // that can't be read is reported and leaves no file name for an overwrite save to write over.
         [Fact]
         public void OpenProjectsAndRecentAndBackupLists()
         {
@@ -129,6 +130,14 @@ namespace SSChanEdit.Tests
                     editor.Do("OpenPrjFile_Click", Answers.File(second));
                     editor.Call("BackupFile1_Click", new object[] { backup, EventArgs.Empty });
                     Assert.Equal(2, editor.Table.Rows.Count);
+
+                    editor.Do("InsertLineD_Click");
+                    editor.Do("OpenPrjFile_Click", Answers.File(second), Answers.Message("Cancel"));
+                    Assert.Equal(3, editor.Table.Rows.Count);
+                    editor.Do("OpenPrjFile_Click", Answers.File(first), Answers.Message("No"));
+                    File.WriteAllText(second, "not a project");
+                    editor.Do("OpenPrjFile_Click", Answers.File(second), Answers.Message("OK"));
+                    Assert.Equal(Title("(名称未設定)"), editor.Title);
                 }
             });
         }

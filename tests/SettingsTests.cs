@@ -93,7 +93,7 @@ namespace SSChanEdit.Tests
 
                     editor.Menu("AppExecLink_Set");
                     Assert.Equal("SSChanEdit", Registry.ClassesRoot.OpenSubKey(".slp").GetValue(""));
-                    Assert.Equal("\"" + Application.ExecutablePath + "\" %1", Registry.ClassesRoot.OpenSubKey("SSChanEdit\\shell\\open\\command").GetValue(""));
+                    Assert.Equal("\"" + Application.ExecutablePath + "\" \"%1\"", Registry.ClassesRoot.OpenSubKey("SSChanEdit\\shell\\open\\command").GetValue(""));
                     Registry.ClassesRoot.DeleteSubKeyTree(".slp");
                     Registry.ClassesRoot.DeleteSubKeyTree("SSChanEdit");
                 }

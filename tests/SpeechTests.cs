@@ -30,7 +30,7 @@ namespace SSChanEdit.Tests
 
         // Job 12: a WAV per enabled row without one, named TTS_n.wav (TTS_n_1.wav when taken), with the
         // row's voice; CoeFont speaks once its keys are stored, "name/CoeFont" taking the preset's font ID;
-        // a row's wave can be made again.
+        // a row's wave can be made again. Empty (DBNull) wave and text cells are taken as empty.
         [Fact]
         public void GenerateSpeech()
         {
@@ -47,6 +47,8 @@ namespace SSChanEdit.Tests
                         new Line { Text = "off", Voice = "Japanese/LMROID", Enabled = false }, new Line { Text = "kept", Voice = "Japanese/COEIROINK", Wave = kept },
                         new Line { Text = "preset", Voice = "Preset1/CoeFont" }, new Line { Text = "user", Voice = "ユーザ設定音声/CoeFont" },
                         new Line { Text = "エル", Voice = "Japanese/LMROID" }, new Line { Text = "コエ", Voice = "Japanese/COEIROINK" });
+                    editor.Table.Rows[1]["Wave"] = DBNull.Value;
+                    editor.Table.Rows[7]["Text"] = DBNull.Value;
                     Func<int, string> wave = i => (string)editor.Table.Rows[i]["Wave"];
                     var seen = new List<string>();
                     editor.Menu("MakeTTSVoice", Answers.Folder(folder), Answers.Message("OK", seen));
@@ -77,15 +79,16 @@ namespace SSChanEdit.Tests
         }
 
         // Job 13: F6 opens the recording window on the row's new file (named after its ID, in the
-        // project's Voice folder); the recording grows while it runs and is a valid WAV when stopped;
-        // the text's menu (right-click) holds the window's font command.
+        // project's Voice folder); the recording grows while it runs and is a valid WAV when stopped,
+        // or when the window is closed while it runs; the text's menu (right-click) holds the window's
+        // font command; F7 opens the window on a row with empty (DBNull) text too.
         // With the external editor chosen, the file is seeded from base.wav and handed to the editor
-        // named in the registry.
+        // named in the registry, or started from its default path when the registry names none.
         [Fact]
         public void RecordAndEditWaves()
         {
             string folder = Files.Folder();
-            string project = Files.Project(Path.Combine(folder, "p.slp"), "読む", "編集");
+            string project = Files.Project(Path.Combine(folder, "p.slp"), "読む", "編集", "既定");
             string editorScript = Path.Combine(folder, "editor.sh");
             File.WriteAllText(editorScript, "#!/bin/sh\ncp \"$1\" \"$1.seen\"\n");
             Process.Start("chmod", "+x " + editorScript).WaitForExit();
@@ -134,6 +137,30 @@ namespace SSChanEdit.Tests
                             Assert.InRange(reader.TotalTime.TotalSeconds, 0.5, 2.0);
                         }
 
+                        editor.Table.Rows[0]["Text"] = DBNull.Value;
+                        clock.Reset();
+                        editor.Call("ProjectData_KeyDown", new object[] { editor.Grid, new KeyEventArgs(Keys.F7) }, dialog =>
+                        {
+                            if (!clock.IsRunning)
+                            {
+                                Answers.Press(dialog, "WaveRecStart");
+                                clock.Start();
+                            }
+                            else if (clock.ElapsedMilliseconds > 600)
+                            {
+                                dialog.Close();
+                                return true;
+                            }
+                            return false;
+                        });
+                        long closed = new FileInfo(recorded).Length;
+                        UI.Pump(500);
+                        Assert.Equal(closed, new FileInfo(recorded).Length);
+                        using (var reader = new WaveFileReader(recorded))
+                        {
+                            Assert.InRange(reader.TotalTime.TotalSeconds, 0.3, 2.0);
+                        }
+
                         editor.Get<ToolStripMenuItem>("UseSoundEngine").PerformClick();
                         editor.Select(1, 5);
                         editor.Key(Keys.F7);
@@ -141,13 +168,18 @@ namespace SSChanEdit.Tests
                         Assert.Equal(seeded, editor.Table.Rows[1]["Wave"]);
                         for (int i = 0; i < 50 && !File.Exists(seeded + ".seen"); i++) UI.Pump(100);
                         Assert.Equal(File.ReadAllBytes(baseWave), File.ReadAllBytes(seeded + ".seen"));
+
+                        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\Classes\\Applications\\SoundEngine.exe");
+                        editor.Select(2, 5);
+                        editor.Call("ProjectData_KeyDown", new object[] { editor.Grid, new KeyEventArgs(Keys.F7) }, Answers.Message("OK"));
+                        Assert.Equal(File.ReadAllBytes(baseWave), File.ReadAllBytes(Path.Combine(folder, "Voice", "3.wav")));
                     }
                 });
             }
             finally
             {
                 if (placed) File.Delete(baseWave);
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\Classes\\Applications\\SoundEngine.exe");
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("SOFTWARE\\Classes\\Applications\\SoundEngine.exe", false);
             }
         }
 

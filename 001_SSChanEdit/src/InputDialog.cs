@@ -42,6 +42,17 @@ namespace SSChanEdit {
 						MessageBoxIcon.Warning );
 					return;
 				}
+				// Minutes and seconds above 59 (or hours above 23) are not a time of day, which
+				// ShowViewT parses.
+				DateTime time;
+				if ( !DateTime.TryParseExact( ValueT.Text.Substring( 1 ), "HH:mm:ss.fff", null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowInnerWhite, out time ) ) {
+					MessageBox.Show(
+						"時・分・秒の値が範囲を超えています。\r\n入力を見直してください。",
+						"入力に誤りがあります",
+						MessageBoxButtons.OK,
+						MessageBoxIcon.Warning );
+					return;
+				}
 			}
 
 			this.Text = "値の入力";
@@ -118,8 +129,7 @@ namespace SSChanEdit {
 				DateTime tmp;
 				if ( ValueT.Text.Substring( 0, 1 ) == "+" || ValueT.Text.Substring( 0, 1 ) == "-" ) {
 					string timestr = ValueT.Text.Substring( 1, ValueT.Text.Length-1);
-					// If parsing fails, tmp stays at its default value and the offset comes back
-					// as zero.
+					// InputOK_Click has checked that the text parses, so tmp holds the typed time.
 					DateTime.TryParseExact( timestr, "HH:mm:ss.fff", null, DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowInnerWhite, out tmp );
 					if ( ValueT.Text.Substring( 0, 1 ) == "-" ) {
 						t_t = tmp.TimeOfDay.Negate();

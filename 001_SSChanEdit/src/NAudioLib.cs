@@ -208,8 +208,18 @@ namespace SSChanEdit
 			outputDevice.DeviceNumber = 0;
 			// 250 ms buffer; lower values risk stutter on slow devices.
 			outputDevice.DesiredLatency = 250;
-			wr = new WaveFileReader(FileName);
-			outputDevice.Init(wr);
+			try
+			{
+				wr = new WaveFileReader(FileName);
+				outputDevice.Init(wr);
+			}
+			catch
+			{
+				// A file that cannot be read or played releases what was opened for it.
+				wr?.Dispose();
+				outputDevice.Dispose();
+				throw;
+			}
 
 			outputDevice.PlaybackStopped += PlayerEnd;
 

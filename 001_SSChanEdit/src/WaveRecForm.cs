@@ -79,6 +79,13 @@ namespace SSChanEdit
 			Close(); 
 		}
 
+		private void WaveRecForm_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			// However the window is closed (this button or the title bar), a recording still
+			// running is stopped, so its file is closed with its lengths written.
+			RecSocket.SoundStopALL();
+		}
+
 		private void changeFont_Click(object sender, EventArgs e)
 		{
 			fontDialog1.Font = MessageText.Font;
@@ -268,6 +275,7 @@ namespace SSChanEdit
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "WaveRecForm";
 			this.Text = "録音ウィンドウ";
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.WaveRecForm_FormClosed);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
 			this.contextMenuStrip1.ResumeLayout(false);

@@ -253,6 +253,7 @@ namespace SSChanEdit
 					this.dataSet1.Tables["SSCData"].Rows.Add(dataRow);
 					this.isEdited = true;
 				}
+				streamReader.Close();
 			}
 		}
 
@@ -302,6 +303,7 @@ namespace SSChanEdit
 					// are null.
 					string[] array = new string[2];
 					string text = "";
+					Speech.ISpeechController speechController = null;
 					for (int i = 0; i < this.dataSet1.Tables[0].Rows.Count; i++)
 					{
 						if ((ModifierKeys.HasFlag(Keys.Shift)) && (ModifierKeys.HasFlag(Keys.Control)))
@@ -315,10 +317,6 @@ namespace SSChanEdit
 						this.ProgressText.Invalidate();
 						if (this.dataSet1.Tables["SSCData"].Rows[i].RowState != DataRowState.Deleted)
 						{
-							// The controller is declared inside the loop, so it is null for every
-							// row and a new one is created per row. The reuse test against array
-							// never skips creation.
-							Speech.ISpeechController speechController = null;
 							string[] array2 = ((string)this.dataSet1.Tables["SSCData"].Rows[i]["VoiceType"]).Split(new char[]
 							{
 								'/'
@@ -356,15 +354,13 @@ namespace SSChanEdit
 							{
 							}
 							string text3 = folderBrowserDialog.SelectedPath + text2;
-							string text4 = (string)this.dataSet1.Tables["SSCData"].Rows[i]["Text"];
+							string text4 = this.dataSet1.Tables["SSCData"].Rows[i]["Text"].ToString();
 							if ((bool)this.dataSet1.Tables["SSCData"].Rows[i]["Enabled"] == true)
 							{
 								if (this.MakeSoundMask == -1 || this.MakeSoundMask == i)
 								{
-									// The Wave column is cast to string before the null check. A
-									// DBNull there throws, which aborts the whole run through the
-									// outer catch.
-									if ((array2.Length >= 2) && (((string)this.dataSet1.Tables["SSCData"].Rows[i]["Wave"] == "") || File.Exists((string)this.dataSet1.Tables["SSCData"].Rows[i]["Wave"] ?? "") == false))
+									// An empty Wave cell ("" or DBNull) counts as no file.
+									if ((array2.Length >= 2) && ((this.dataSet1.Tables["SSCData"].Rows[i]["Wave"].ToString() == "") || File.Exists((string)this.dataSet1.Tables["SSCData"].Rows[i]["Wave"] ?? "") == false))
 									{
 										if (speechController == null || array[0] != array2[0] || array[1] != array2[1])
 										{
@@ -483,6 +479,7 @@ namespace SSChanEdit
 							}
 						}
 					}
+					speechController?.Dispose();
 					// The mask is reset after every run, so a single-row request applies only
 					// once.
 					this.MakeSoundMask = -1;
@@ -819,10 +816,11 @@ namespace SSChanEdit
 				return;
 			}
 			this.AcceptCommit_Click(sender, e);
+			StreamWriter streamWriter = null;
 			try
 			{
 				// The export is written in Shift_JIS because the track names are Japanese.
-				StreamWriter streamWriter = new StreamWriter(this.saveRLDialog.FileName, false, Encoding.GetEncoding("Shift_JIS"));
+				streamWriter = new StreamWriter(this.saveRLDialog.FileName, false, Encoding.GetEncoding("Shift_JIS"));
 				int num = 0;
 				this.ProgressText.Text = "音声の生成を完了しました。";
 				List<int> list = new List<int>();
@@ -831,7 +829,7 @@ namespace SSChanEdit
 				while (num < this.ProjectData.RowCount)
 				{
 					ProgressBar.Value = num * 100 / ProjectData.RowCount;
-					string text = (string)this.ProjectData.Rows[num].Cells[7].Value ?? "";
+					string text = this.ProjectData.Rows[num].Cells[7].Value as string ?? "";
 					if (text != "" && (bool)this.ProjectData.Rows[num].Cells[0].Value)
 					{
 						list.Add(num);
@@ -921,6 +919,7 @@ namespace SSChanEdit
 			}
 			catch (Exception ex)
 			{
+				streamWriter?.Close();
 				MessageBox.Show(ex.Message, "処理中にエラーが起きました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}

@@ -50,7 +50,7 @@ namespace SSChanEdit
 
 					// Finds the latest end time over the enabled rows (only they are mixed below):
 					// start time plus clip length, or just the start time when the clip file is
-					// missing. The result sets the master file length.
+					// missing or the cell is empty (DBNull). The result sets the master file length.
 					for (int i = 0; i < ProjectData.Rows.Count; i++)
                     {
                         if (!ProjectData.Rows[i].IsNewRow && (bool)ProjectData.Rows[i].Cells[0].Value)
@@ -60,7 +60,7 @@ namespace SSChanEdit
 							System.TimeSpan StTime = (System.TimeSpan)ProjectData.Rows[i].Cells[2].Value;
 							System.TimeSpan EdTime = StTime;
 
-							if (File.Exists((string)ProjectData.Rows[i].Cells[7].Value))
+							if (File.Exists(ProjectData.Rows[i].Cells[7].Value as string))
 							{
 								using (var writer = new WaveFileReader((string)ProjectData.Rows[i].Cells[7].Value))
 								{
@@ -140,7 +140,7 @@ namespace SSChanEdit
 								//開始時間の算出
 								System.TimeSpan StTime = (System.TimeSpan)ProjectData.Rows[j].Cells[2].Value;
 
-								if (File.Exists((string)ProjectData.Rows[j].Cells[7].Value))
+								if (File.Exists(ProjectData.Rows[j].Cells[7].Value as string))
 								{
 									int usBps = 44100;
 									//ビットレートの変換
@@ -231,14 +231,14 @@ namespace SSChanEdit
 													int NCk = 0;
 													int NCk2 = 0;
 
-													//L→R→L→R→ならびに(リトルエンディアンのまま各チャンネルを加算)
+													//L→R→L→R→ならびに(リトルエンディアンのまま各チャンネルを加算、16bitの範囲で頭打ち)
 													NCk = BitConverter.ToInt16(Sblk, 0) + BitConverter.ToInt16(Dblk, 0);
-													file.Write(BitConverter.GetBytes((short)NCk), 0, 2); //L
+													file.Write(BitConverter.GetBytes((short)Math.Max(short.MinValue, Math.Min(short.MaxValue, NCk))), 0, 2); //L
 
 													if (hToc.createHeader.Channel == 2)
 													{
 														NCk2 = BitConverter.ToInt16(Sblk, 2) + BitConverter.ToInt16(Dblk, 2);
-														file.Write(BitConverter.GetBytes((short)NCk2), 0, 2); //R
+														file.Write(BitConverter.GetBytes((short)Math.Max(short.MinValue, Math.Min(short.MaxValue, NCk2))), 0, 2); //R
 													}
 
 												}
@@ -274,6 +274,8 @@ namespace SSChanEdit
 										}
 
 									}
+									//作業ファイルを消す
+									File.Delete(UIfilepath);
 									ProgressText.Text = string.Format("ファイルの合成OK…({0}/{1})", j, ProjectData.Rows.Count);
 									ProgressText.Invalidate();
 									Application.DoEvents();
@@ -286,9 +288,9 @@ namespace SSChanEdit
 					ProgressText.Text = "Waveの書き出しがおわりました。";
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
-				//do not anything
+				MessageBox.Show(ex.Message, "処理中にエラーが起きました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -348,7 +350,7 @@ namespace SSChanEdit
 
 			//現在行の情報を保管
 			int CtrlRowIndex = ProjectData.CurrentRow.Index;
-			string CtrlRowText = (string)dataSet1.Tables["SSCData"].Rows[ProjectData.CurrentRow.Index]["Text"];
+			string CtrlRowText = dataSet1.Tables["SSCData"].Rows[ProjectData.CurrentRow.Index]["Text"] as string;
 
 			//行を削除
 			((DataRowView)ProjectData.CurrentRow.DataBoundItem).Delete();
@@ -555,8 +557,8 @@ namespace SSChanEdit
 						{
 							Microsoft.Win32.RegistryKey regMediaKeyInfo = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regMediaPath);
 							// A null value name reads the key's default value. A missing key makes
-							// OpenSubKey return null, and the NullReferenceException is caught by
-							// the inner catch, not the outer one.
+							// OpenSubKey return null; the NullReferenceException is passed on to the
+							// outer catch, which starts the editor from its default path.
 							string MediaPath = (string)regMediaKeyInfo.GetValue(regMediaKey);
 							regMediaKeyInfo.Close();
 
@@ -583,6 +585,10 @@ namespace SSChanEdit
 
 							//パッケージアプリを起動する
 							System.Diagnostics.Process.Start(App01);
+						}
+						catch (NullReferenceException)
+						{
+							throw;
 						}
 						catch
 						{
@@ -669,7 +675,7 @@ namespace SSChanEdit
 			}
 
 			string CustomSavePath = (string)ProjectData.CurrentRow.Cells[7].Value;
-			string TMsg = (string)ProjectData.CurrentRow.Cells[5].Value;
+			string TMsg = ProjectData.CurrentRow.Cells[5].Value as string;
 
 			if (!UseSoundEngine.Checked)
 			{
@@ -1213,7 +1219,7 @@ namespace SSChanEdit
 						{
 							//セリフ番号が付いている前提
 							TargetPath = Path.Combine(WavFolder.SelectedPath,
-								Path.ChangeExtension((string)ProjectData.Rows[i].Cells[1].Value??"", "wav"));
+								Path.ChangeExtension(ProjectData.Rows[i].Cells[1].Value as string ?? "", "wav"));
 
 							if(File.Exists(TargetPath))
 							{
@@ -1283,7 +1289,7 @@ namespace SSChanEdit
 				string extensionName = ".slp";
 
 				//定数：アプリケーションコマンド(変更する際は、実行ファイルに引数で渡ってくる様に調整してください)
-				string applicationName = "\"" + System.Windows.Forms.Application.ExecutablePath + "\" %1";
+				string applicationName = "\"" + System.Windows.Forms.Application.ExecutablePath + "\" \"%1\"";
 
 				//定数：アプリケーション名
 				string appID = System.Windows.Forms.Application.ProductName;
@@ -1312,7 +1318,8 @@ namespace SSChanEdit
 				appKey = appKey.CreateSubKey(@"shell\" + Verbs);
 				appKey.SetValue("", Caption);
 				appKey = appKey.CreateSubKey(@"command");
-				// %1 passes the opened file path as the first argument.
+				// "%1" passes the opened file path as the first argument, kept whole when it holds
+				// spaces.
 				appKey.SetValue("", applicationName);
 				appKey.Close();
 

@@ -20,6 +20,7 @@ namespace SSChanEdit
                 // values.
                 AcceptCommit_Click(sender, e);
 
+                StreamWriter fr = null;
                 try
                 {
                     IDialog.Text = "出力開始レイヤーのNoを決めてください";
@@ -37,7 +38,7 @@ namespace SSChanEdit
                     // The file is written in Shift_JIS because the section keys and values below
                     // are Japanese text, and the video editor reads the object file in that
                     // encoding.
-                    StreamWriter fr = new StreamWriter(str_res, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
+                    fr = new StreamWriter(str_res, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
                     int fLOB = 0;
                     int LineMax = 0;
@@ -124,7 +125,7 @@ namespace SSChanEdit
                             int WEndFrames = (int)(writetimelineend.TimeOfDay.TotalSeconds * 30.0) + 1;
 
                             Console.WriteLine(string.Format("{0} - {1} : {2}", WElapsedFrames, WEndFrames,
-                                (string)ProjectData.Rows[LineMax].Cells[5].Value));
+                                ProjectData.Rows[LineMax].Cells[5].Value as string));
 
                             // The start frame must follow the previous clip's last frame. For
                             // example, if LastEnd is 80, a start of 78 becomes 81.
@@ -190,7 +191,7 @@ namespace SSChanEdit
                                 fr.WriteLine("color=" + colorText);
                                 fr.WriteLine("color2=" + colorEdge);
                                 fr.WriteLine("font=" + this.Font.Name);
-                                string subtitle = (string)ProjectData.Rows[LineMax].Cells[5].Value;
+                                string subtitle = ProjectData.Rows[LineMax].Cells[5].Value as string;
                                 fr.WriteLine("text=" + ConvertText2Exo(subtitle));
                                 fr.WriteLine("[" + fLOB.ToString() + ".1]");
                                 fr.WriteLine("_name=標準描画");
@@ -204,9 +205,9 @@ namespace SSChanEdit
                                 fLOB++;
                             }
                             // A sound clip is written only when the row's audio path exists on
-                            // disk. It goes one layer below the text, at layerStart + 1, with the
-                            // same start and end frames.
-                            if (File.Exists((string)ProjectData.Rows[LineMax].Cells[7].Value))
+                            // disk (an empty DBNull cell has none). It goes one layer below the
+                            // text, at layerStart + 1, with the same start and end frames.
+                            if (File.Exists(ProjectData.Rows[LineMax].Cells[7].Value as string))
                             {
                                 fr.WriteLine("[" + fLOB.ToString() + "]");
                                 fr.WriteLine("start=" + WElapsedFrames.ToString());
@@ -235,9 +236,10 @@ namespace SSChanEdit
 
                     ProgressText.Text = string.Format("finished.");
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
-
+                    fr?.Close();
+                    MessageBox.Show(ex.Message, "処理中にエラーが起きました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }

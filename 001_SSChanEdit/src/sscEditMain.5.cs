@@ -19,7 +19,7 @@ namespace SSChanEdit
 		private class waveHeader
 		{
 			//RIFF --  16
-			public int FileSize;	//全体の長さ=Data部+36
+			public int FileSize;	//全体の長さ=Data部+44
 
 			//fmt  --  24
 			public int FormatChunkSize;//16(リニアPCM)
@@ -51,7 +51,7 @@ namespace SSChanEdit
 
 			Array.Copy(Encoding.ASCII.GetBytes("RIFF"), 0, tBase, 0, 4); //1-4
 			// RIFF size field counts everything after its own 8 bytes, so FileSize is reduced by 8
-			// here. With a 1000-byte data chunk FileSize is 1036 and 1028 is written.
+			// here. With a 1000-byte data chunk FileSize is 1044 and 1036 is written.
 			Array.Copy(BitConverter.GetBytes((uint)(src.createHeader.FileSize - 8)), 0, tBase, 4, 4);	//5-8
 			Array.Copy(Encoding.ASCII.GetBytes("WAVE"), 0, tBase, 8, 4);						//9-12
 			Array.Copy(Encoding.ASCII.GetBytes("fmt "), 0, tBase, 12, 4);						//13-16

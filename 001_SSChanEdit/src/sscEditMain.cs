@@ -418,14 +418,13 @@ namespace SSChanEdit {
                                 //カラム内容に応じて音声再生 or キャプションに表示を更新
                                 if ((string)ProjectData.CurrentRow.Cells[4].Value == "字幕")
                                 {
-                                    CaptionText.Text = (string)ProjectData.CurrentRow.Cells[5].Value;
+                                    CaptionText.Text = ProjectData.CurrentRow.Cells[5].Value as string;
                                 }
                                 // Sound plays for a guide row or for any row that names a wave
-                                // file; a null file cell casts to null, which is not equal to "",
-                                // so the row still tries to play it.
-                                if ((string)ProjectData.CurrentRow.Cells[4].Value == "音声ガイド" || ((string)ProjectData.CurrentRow.Cells[7].Value != "")) {
+                                // file; an empty file cell ("" or DBNull) names none.
+                                if ((string)ProjectData.CurrentRow.Cells[4].Value == "音声ガイド" || ((ProjectData.CurrentRow.Cells[7].Value as string ?? "") != "")) {
                                     if ((string)ProjectData.CurrentRow.Cells[4].Value == "音声ガイド"){
-                                        GuideText.Text = (string)ProjectData.CurrentRow.Cells[5].Value;
+                                        GuideText.Text = ProjectData.CurrentRow.Cells[5].Value as string;
                                     }
                                     try{
                                         // PlayedNo keeps the same row from playing twice on later
@@ -598,8 +597,13 @@ namespace SSChanEdit {
                 // as pending edits.
                 dataSet1.AcceptChanges();
                 CellColorValidateAll();
-            }catch{
-                
+            }catch(Exception ex){
+                // The data may already be cleared or partly read, so it is no longer the project
+                // named in LastFileName; an overwrite save then asks for a name.
+                if (!AppendMode){
+                    LastFileName = "";
+                }
+                MessageBox.Show(ex.Message, "処理中にエラーが起きました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             pDialog.Hide();
         }
@@ -610,6 +614,13 @@ namespace SSChanEdit {
             //開くダイアログを表示する
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                // As with the recent and backup lists, unsaved work is saved or dropped first;
+                // a cancelled prompt keeps the open project.
+                CreateNewProject_Click(sender, e);
+                if (isEdited)
+                {
+                    return;
+                }
                 Project_Procedure_Open(openFileDialog1.FileName, false);
                 // The recent list moves down one slot and drops the fifth entry; reopening the
                 // file already at the top leaves the list unchanged.

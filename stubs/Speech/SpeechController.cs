@@ -22,7 +22,7 @@ namespace Speech
     {
         private static readonly string[] Families = { "VOICEVOX", "COEIROINK", "LMROID", "SAPI5" };
 
-        // Read from espeak-ng once: MakeTTSVoice asks for a controller on every row.
+        // Read from espeak-ng once: MakeTTSVoice asks for a controller whenever the voice changes.
         private static readonly Lazy<ESpeak.Voice[]> voices = new Lazy<ESpeak.Voice[]>(
             () => ESpeak.ListVoices().Where(v => v.Language == "ja" || v.Language.StartsWith("en")).ToArray());
 
