@@ -1307,8 +1307,8 @@ namespace SSChanEdit
 				string appIconFile = System.Windows.Forms.Application.ExecutablePath;
 				int appIconNum = 0;
 
-				// Writing under HKEY_CLASSES_ROOT usually needs admin rights; any failure is
-				// swallowed without notice.
+				// Writing under HKEY_CLASSES_ROOT usually needs admin rights; a failure is shown
+				// in a message.
 				Microsoft.Win32.RegistryKey fileTypeKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(extensionName);
 				fileTypeKey.SetValue("", appID);
 				fileTypeKey.Close();
@@ -1328,8 +1328,9 @@ namespace SSChanEdit
 				appIconKey.SetValue("", appIconFile + "," + appIconNum.ToString());
 				appIconKey.Close();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, "処理中にエラーが起きました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
     }
