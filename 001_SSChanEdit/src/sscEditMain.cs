@@ -598,11 +598,9 @@ namespace SSChanEdit {
                 dataSet1.AcceptChanges();
                 CellColorValidateAll();
             }catch(Exception ex){
-                // The data may already be cleared or partly read, so it is no longer the project
-                // named in LastFileName; an overwrite save then asks for a name.
-                if (!AppendMode){
-                    LastFileName = "";
-                }
+                // Every caller that replaces the project has cleared LastFileName first (through
+                // CreateNewProject_Click, or at start-up), so after a failed read an overwrite save
+                // asks for a name instead of writing over the previous project.
                 MessageBox.Show(ex.Message, "処理中にエラーが起きました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             pDialog.Hide();
@@ -614,8 +612,8 @@ namespace SSChanEdit {
             //開くダイアログを表示する
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                // As with the recent and backup lists, unsaved work is saved or dropped first;
-                // a cancelled prompt keeps the open project.
+                // As with the recent and backup lists, unsaved work is saved or dropped first and
+                // the file name cleared; a cancelled prompt keeps the open project.
                 CreateNewProject_Click(sender, e);
                 if (isEdited)
                 {
