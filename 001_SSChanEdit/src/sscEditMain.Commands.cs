@@ -298,11 +298,11 @@ namespace SSChanEdit
 						folderBrowserDialog.SelectedPath = this.VoiceDataDirectory;
 					}
 					this.ProgressText.Text = "音声の生成を実施中…";
-					// array holds the engine and voice of the controller created last. Rows whose
-					// VoiceType has no '/' reuse those values; before any controller exists both
-					// are null.
-					string[] array = new string[2];
-					string text = "";
+					// lastVoice holds the engine and voice of the controller created last. Rows
+					// whose VoiceType has no '/' reuse those values; before any controller exists
+					// both are null.
+					string[] lastVoice = new string[2];
+					string coeFontName = "";
 					Speech.ISpeechController speechController = null;
 					for (int i = 0; i < this.dataSet1.Tables[0].Rows.Count; i++)
 					{
@@ -317,84 +317,84 @@ namespace SSChanEdit
 						this.ProgressText.Invalidate();
 						if (this.dataSet1.Tables["SSCData"].Rows[i].RowState != DataRowState.Deleted)
 						{
-							string[] array2 = ((string)this.dataSet1.Tables["SSCData"].Rows[i]["VoiceType"]).Split(new char[]
+							string[] rowVoice = ((string)this.dataSet1.Tables["SSCData"].Rows[i]["VoiceType"]).Split(new char[]
 							{
 								'/'
 							});
 							// A VoiceType of the form "name/CoeFont" is swapped so that index 0 is
-							// the engine name. The voice name is kept in text, where it is later
-							// matched against ParamDataList.
-							if (array2.Length > 1 && array2[1] == "CoeFont")
+							// the engine name. The voice name is kept in coeFontName, where it is
+							// later matched against ParamDataList.
+							if (rowVoice.Length > 1 && rowVoice[1] == "CoeFont")
 							{
-								text = array2[0];
-								array2[0] = array2[1];
+								coeFontName = rowVoice[0];
+								rowVoice[0] = rowVoice[1];
 							}
-							if (array2.Length < 2)
+							if (rowVoice.Length < 2)
 							{
-								array2 = new string[]
+								rowVoice = new string[]
 								{
-									array[0],
-									array[1]
+									lastVoice[0],
+									lastVoice[1]
 								};
 							}
 							// Files are named TTS_<row number>.wav, counting from 1. If that name
 							// is taken, TTS_<n>_1.wav, TTS_<n>_2.wav and so on are tried until a
 							// free one is found.
-							string text2 = string.Format("\\TTS_{0}.wav", i + 1);
+							string waveName = string.Format("\\TTS_{0}.wav", i + 1);
 							try
 							{
 								int j = 1;
-								while (File.Exists(folderBrowserDialog.SelectedPath + text2))
+								while (File.Exists(folderBrowserDialog.SelectedPath + waveName))
 								{
-									text2 = string.Format("\\TTS_{0}_{1}.wav", i + 1, j);
+									waveName = string.Format("\\TTS_{0}_{1}.wav", i + 1, j);
 									j++;
 								}
 							}
 							catch
 							{
 							}
-							string text3 = folderBrowserDialog.SelectedPath + text2;
-							string text4 = this.dataSet1.Tables["SSCData"].Rows[i]["Text"].ToString();
+							string wavePath = folderBrowserDialog.SelectedPath + waveName;
+							string speechText = this.dataSet1.Tables["SSCData"].Rows[i]["Text"].ToString();
 							if ((bool)this.dataSet1.Tables["SSCData"].Rows[i]["Enabled"] == true)
 							{
 								if (this.MakeSoundMask == -1 || this.MakeSoundMask == i)
 								{
 									// An empty Wave cell ("" or DBNull) counts as no file.
-									if ((array2.Length >= 2) && ((this.dataSet1.Tables["SSCData"].Rows[i]["Wave"].ToString() == "") || File.Exists((string)this.dataSet1.Tables["SSCData"].Rows[i]["Wave"] ?? "") == false))
+									if ((rowVoice.Length >= 2) && ((this.dataSet1.Tables["SSCData"].Rows[i]["Wave"].ToString() == "") || File.Exists((string)this.dataSet1.Tables["SSCData"].Rows[i]["Wave"] ?? "") == false))
 									{
-										if (speechController == null || array[0] != array2[0] || array[1] != array2[1])
+										if (speechController == null || lastVoice[0] != rowVoice[0] || lastVoice[1] != rowVoice[1])
 										{
 											if (speechController != null)
 											{
 												speechController.Dispose();
 											}
-											speechController = Speech.SpeechController.GetInstance(array2[0], array2[1]);
+											speechController = Speech.SpeechController.GetInstance(rowVoice[0], rowVoice[1]);
 											if (speechController == null)
 											{
 												// If no controller is found by name, a second lookup
 												// adds a "_64" suffix to the voice name.
-												speechController = Speech.SpeechController.GetInstance(array2[0], array2[1] + "_64");
+												speechController = Speech.SpeechController.GetInstance(rowVoice[0], rowVoice[1] + "_64");
 											}
-											array[0] = array2[0];
-											array[1] = array2[1];
+											lastVoice[0] = rowVoice[0];
+											lastVoice[1] = rowVoice[1];
 										}
 										if (speechController != null)
 										{
-											string text5 = "";
+											string recordedFile = "";
 											if (speechController?.GetType() == typeof(Speech.VOICEVOXController))
 											{
 												(speechController as Speech.VOICEVOXController)?.SetSampleRate(44100);
-												text5 = (speechController as Speech.VOICEVOXController)?.Record(text4);
+												recordedFile = (speechController as Speech.VOICEVOXController)?.Record(speechText);
 											}
 											if (speechController?.GetType() == typeof(Speech.LMROIDController))
 											{
 												(speechController as Speech.LMROIDController)?.SetSampleRate(44100);
-												text5 = (speechController as Speech.LMROIDController)?.Record(text4);
+												recordedFile = (speechController as Speech.LMROIDController)?.Record(speechText);
 											}
 											if (speechController?.GetType() == typeof(Speech.COEIROINKController))
 											{
 												(speechController as Speech.COEIROINKController)?.SetSampleRate(44100);
-												text5 = (speechController as Speech.COEIROINKController)?.Record(text4);
+												recordedFile = (speechController as Speech.COEIROINKController)?.Record(speechText);
 											}
 											if (speechController?.GetType() == typeof(Speech.CoeFontController))
 											{
@@ -410,7 +410,7 @@ namespace SSChanEdit
 													foreach (object obj in ParamDataList)
 													{
 														JObject jObject = (JObject)obj;
-														if (text == (string)jObject["Name"])
+														if (coeFontName == (string)jObject["Name"])
 														{
 															fontId = (string)jObject["ID"];
 														}
@@ -419,27 +419,28 @@ namespace SSChanEdit
 												(speechController as Speech.CoeFontController)?.SetAccessKey(accessKey);
 												(speechController as Speech.CoeFontController)?.SetAccessSecretKey(sSecretKey);
 												(speechController as Speech.CoeFontController)?.SetfontID(fontId);
-												text5 = (speechController as Speech.CoeFontController)?.Record(text4);
+												recordedFile = (speechController as Speech.CoeFontController)?.Record(speechText);
 												int sampleRate = 44100;
 												// CoeFont output is resampled to 44100 Hz, with the
 												// channel count unchanged, and written straight to
-												// text3. The temporary file is then deleted and
-												// text5 cleared, so the move step below is skipped.
-												using (var reader = new NAudio.Wave.WaveFileReader(text5))
+												// wavePath. The temporary file is then deleted and
+												// recordedFile cleared, so the move step below is
+												// skipped.
+												using (var reader = new NAudio.Wave.WaveFileReader(recordedFile))
 												{
 													NAudio.Wave.WaveFormat newFormat = new NAudio.Wave.WaveFormat(sampleRate, reader.WaveFormat.Channels); // 状況に合わせて生成
 													using (var resampler = new NAudio.Wave.MediaFoundationResampler(reader, newFormat))
 													{
-														NAudio.Wave.WaveFileWriter.CreateWaveFile(text3, resampler);
+														NAudio.Wave.WaveFileWriter.CreateWaveFile(wavePath, resampler);
 													}
 												}
 												try
 												{
-													if (File.Exists(text5))
+													if (File.Exists(recordedFile))
 													{
-														File.Delete(text5);
+														File.Delete(recordedFile);
 													}
-													text5 = "";
+													recordedFile = "";
 												}
 												catch
 												{
@@ -447,21 +448,21 @@ namespace SSChanEdit
 											}
 											if (speechController?.GetType() == typeof(Speech.SAPI5Controller))
 											{
-												text5 = (speechController as Speech.SAPI5Controller)?.Record(text4);
+												recordedFile = (speechController as Speech.SAPI5Controller)?.Record(speechText);
 											}
 											// Each other engine returns a temporary file path,
-											// which is moved onto text3, replacing any file
-											// already there. If text5 is null, File.Move throws
-											// and the catch swallows it.
-											if (text5 != "")
+											// which is moved onto wavePath, replacing any file
+											// already there. If recordedFile is null, File.Move
+											// throws and the catch swallows it.
+											if (recordedFile != "")
 											{
 												try
 												{
-													if (File.Exists(text3))
+													if (File.Exists(wavePath))
 													{
-														File.Delete(text3);
+														File.Delete(wavePath);
 													}
-													File.Move(text5, text3);
+													File.Move(recordedFile, wavePath);
 												}
 												catch
 												{
@@ -470,9 +471,9 @@ namespace SSChanEdit
 										}
 										// The Wave cell is updated only when the target file
 										// exists, so a failed synthesis leaves the row unchanged.
-										if (File.Exists(text3))
+										if (File.Exists(wavePath))
 										{
-											this.dataSet1.Tables["SSCData"].Rows[i]["Wave"] = text3;
+											this.dataSet1.Tables["SSCData"].Rows[i]["Wave"] = wavePath;
 										}
 									}
 								}
@@ -488,7 +489,7 @@ namespace SSChanEdit
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show("機械音声の生成に失敗しました。\r\n\r\nMicrosoft Speech To Textソフトを\r\n導入してから、再トライしてください。\r\n\r\n" + ex.Message.ToString(), "生成に失敗しました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show("機械音声の生成に失敗しました。\r\n\r\nMicrosoft Speech To Textソフトを\r\n導入してから、再トライしてください。\r\n\r\n" + ex.Message, "生成に失敗しました", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				this.MakeSoundMask = -1;
 			}
 		}
