@@ -28,7 +28,7 @@ namespace SSChanEdit.Tests
                     editor.Rows(new Line { Start = 12.7, Wave = first }, new Line { Start = 20, Wave = second }, new Line { Start = 25, Wave = first, Enabled = false },
                         new Line { Start = 26 }, new Line { Start = 30, Wave = first });
                     editor.Table.Rows[3]["Wave"] = DBNull.Value;
-                    editor.Menu("radioToolStripMenuItem", Answers.File(list));
+                    editor.Menu("MakeTrackList", Answers.File(list));
                 }
             });
             string text = File.ReadAllText(list, Encoding.GetEncoding("Shift_JIS"));

@@ -238,15 +238,13 @@ namespace SSChanEdit
 				// Each line of the UTF-8 file becomes one enabled row with a start time of zero.
 				// IDs are numbered 1, 2, 3 and so on, in file order.
 				StreamReader streamReader = new StreamReader(this.openTextFile.FileName, Encoding.UTF8);
-				int num = 0;
+				int lineNumber = 0;
 				while (streamReader.EndOfStream == false)
 				{
 					DataRow dataRow = this.dataSet1.Tables["SSCData"].NewRow();
-					string text = string.Format("{0}", ++num);
-					TimeSpan zero = TimeSpan.Zero;
 					dataRow["Enabled"] = true;
-					dataRow["ID"] = text;
-					dataRow["StartTime"] = zero;
+					dataRow["ID"] = string.Format("{0}", ++lineNumber);
+					dataRow["StartTime"] = TimeSpan.Zero;
 					dataRow["msgType"] = "音声ガイド";
 					dataRow["Text"] = streamReader.ReadLine();
 					dataRow["Wave"] = "";
@@ -569,79 +567,79 @@ namespace SSChanEdit
 
 		private void FileValidateCheck_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			bool flag = true;
-			bool flag2 = true;
-			TimeSpan timeSpan = TimeSpan.Zero;
+			int rowIndex = 0;
+			bool timesValid = true;
+			bool filesValid = true;
+			TimeSpan latestStart = TimeSpan.Zero;
 			this.ProgressText.Text = "整合性のチェックを実施中…";
 			// The loop covers every row (the grid has no new-row placeholder). Timing checks stop
-			// one row earlier, because they compare row num with row num + 1.
-			while (num < this.ProjectData.RowCount)
+			// one row earlier, because they compare each row with the next.
+			while (rowIndex < this.ProjectData.RowCount)
 			{
-				ProgressBar.Value = num * 100 / ProjectData.RowCount;
-				TimeSpan timeSpan2 = TimeSpan.Zero;
-				TimeSpan timeSpan3 = TimeSpan.Zero;
-				if (num < this.ProjectData.RowCount - 1)
+				ProgressBar.Value = rowIndex * 100 / ProjectData.RowCount;
+				TimeSpan rowStart = TimeSpan.Zero;
+				TimeSpan nextStart = TimeSpan.Zero;
+				if (rowIndex < this.ProjectData.RowCount - 1)
 				{
 					try
 					{
-						timeSpan2 = (TimeSpan)this.ProjectData.Rows[num].Cells[2].Value;
-						timeSpan3 = (TimeSpan)this.ProjectData.Rows[num + 1].Cells[2].Value;
+						rowStart = (TimeSpan)this.ProjectData.Rows[rowIndex].Cells[2].Value;
+						nextStart = (TimeSpan)this.ProjectData.Rows[rowIndex + 1].Cells[2].Value;
 					}
 					catch
 					{
 					}
-					if ((bool)this.ProjectData.Rows[num].Cells[0].Value)
+					if ((bool)this.ProjectData.Rows[rowIndex].Cells[0].Value)
 					{
 						// The next row's start must be later than this row's start and later than
 						// the latest start seen so far among enabled rows. For example, starts of
 						// 10, 30 and 20 mark the 20 red.
-						if (timeSpan2.TotalSeconds >= timeSpan3.TotalSeconds || timeSpan.TotalSeconds >= timeSpan3.TotalSeconds)
+						if (rowStart.TotalSeconds >= nextStart.TotalSeconds || latestStart.TotalSeconds >= nextStart.TotalSeconds)
 						{
-							flag = false;
-							this.ProjectData.Rows[num + 1].Cells[2].Style.BackColor = Color.Red;
+							timesValid = false;
+							this.ProjectData.Rows[rowIndex + 1].Cells[2].Style.BackColor = Color.Red;
 						}
 						else
 						{
-							this.ProjectData.Rows[num + 1].Cells[2].Style.BackColor = Color.White;
+							this.ProjectData.Rows[rowIndex + 1].Cells[2].Style.BackColor = Color.White;
 						}
-						if (timeSpan < timeSpan3)
+						if (latestStart < nextStart)
 						{
-							timeSpan = timeSpan3;
+							latestStart = nextStart;
 						}
 					}
 					else
 					{
-						this.ProjectData.Rows[num].Cells[2].Style.BackColor = Color.Gray;
+						this.ProjectData.Rows[rowIndex].Cells[2].Style.BackColor = Color.Gray;
 					}
 				}
 				try
 				{
-					if ((bool)this.ProjectData.Rows[num].Cells[0].Value)
+					if ((bool)this.ProjectData.Rows[rowIndex].Cells[0].Value)
 					{
 						// A missing file is red only when a path is given; an empty path is not
 						// flagged.
-						if (File.Exists((string)this.ProjectData.Rows[num].Cells[7].Value))
+						if (File.Exists((string)this.ProjectData.Rows[rowIndex].Cells[7].Value))
 						{
-							this.ProjectData.Rows[num].Cells[7].Style.BackColor = Color.White;
+							this.ProjectData.Rows[rowIndex].Cells[7].Style.BackColor = Color.White;
 						}
-						else if ((string)this.ProjectData.Rows[num].Cells[7].Value != "")
+						else if ((string)this.ProjectData.Rows[rowIndex].Cells[7].Value != "")
 						{
-							this.ProjectData.Rows[num].Cells[7].Style.BackColor = Color.Red;
-							flag2 = false;
+							this.ProjectData.Rows[rowIndex].Cells[7].Style.BackColor = Color.Red;
+							filesValid = false;
 						}
 					}
 					else
 					{
-						this.ProjectData.Rows[num].Cells[7].Style.BackColor = Color.Gray;
+						this.ProjectData.Rows[rowIndex].Cells[7].Style.BackColor = Color.Gray;
 					}
 				}
 				catch
 				{
 				}
-				num++;
+				rowIndex++;
 			}
-			if (flag == false || flag2 == false)
+			if (timesValid == false || filesValid == false)
 			{
 				MessageBox.Show("整合性がとれていません。\n赤いセルを見直しをしてください。", "整合性チェック", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
@@ -689,16 +687,16 @@ namespace SSChanEdit
 				for (int i = 0; i < this.dataSet_Oxk.Tables["GuideLineData"].Rows.Count; i++)
 				{
 					DataRow dataRow = this.dataSet1.Tables["SSCData"].NewRow();
-					TimeSpan zero = TimeSpan.Zero;
+					TimeSpan startTime = TimeSpan.Zero;
 					if (!Double.IsNaN((double)this.dataSet_Oxk.Tables["GuideLineData"].Rows[i]["Start"]) && !Double.IsInfinity((double)this.dataSet_Oxk.Tables["GuideLineData"].Rows[i]["Start"]))
 					{
-						zero = TimeSpan.FromMilliseconds((double)this.dataSet_Oxk.Tables["GuideLineData"].Rows[i]["Start"]);
+						startTime = TimeSpan.FromMilliseconds((double)this.dataSet_Oxk.Tables["GuideLineData"].Rows[i]["Start"]);
 					}
 					string text = (string)this.dataSet_Oxk.Tables["GuideLineData"].Rows[i]["Text"];
 					text = Regex.Replace(text, "{.*?}", "");
 					dataRow["ID"] = this.dataSet_Oxk.Tables["GuideLineData"].Rows[i]["Id"];
 					dataRow["msgType"] = this.dataSet_Oxk.Tables["GuideLineData"].Rows[i]["Memo"];
-					dataRow["StartTime"] = zero;
+					dataRow["StartTime"] = startTime;
 					dataRow["Text"] = text;
 					dataRow["Enabled"] = true;
 					dataRow["Wave"] = "";
@@ -810,7 +808,7 @@ namespace SSChanEdit
 			MessageBox.Show(text, "このソフトについて", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 
-		private void radioToolStripMenuItem_Click(object sender, EventArgs e)
+		private void MakeTrackList_Click(object sender, EventArgs e)
 		{
 			if (this.saveRLDialog.ShowDialog() != DialogResult.OK)
 			{
@@ -822,35 +820,35 @@ namespace SSChanEdit
 			{
 				// The export is written in Shift_JIS because the track names are Japanese.
 				streamWriter = new StreamWriter(this.saveRLDialog.FileName, false, Encoding.GetEncoding("Shift_JIS"));
-				int num = 0;
+				int rowIndex = 0;
 				this.ProgressText.Text = "音声の生成を完了しました。";
-				List<int> list = new List<int>();
+				List<int> exportRows = new List<int>();
 				// Only enabled rows that have a Wave path are exported. The first of them sets the
 				// header sample rate, and 44100 is used when there are none or the lookup fails.
-				while (num < this.ProjectData.RowCount)
+				while (rowIndex < this.ProjectData.RowCount)
 				{
-					ProgressBar.Value = num * 100 / ProjectData.RowCount;
-					string text = this.ProjectData.Rows[num].Cells[7].Value as string ?? "";
-					if (text != "" && (bool)this.ProjectData.Rows[num].Cells[0].Value)
+					ProgressBar.Value = rowIndex * 100 / ProjectData.RowCount;
+					string wavePath = this.ProjectData.Rows[rowIndex].Cells[7].Value as string ?? "";
+					if (wavePath != "" && (bool)this.ProjectData.Rows[rowIndex].Cells[0].Value)
 					{
-						list.Add(num);
+						exportRows.Add(rowIndex);
 					}
-					num++;
+					rowIndex++;
 				}
-				int num2 = 44100;
+				int sampleRate = 44100;
 				try
 				{
-					if (list.Count > 0)
+					if (exportRows.Count > 0)
 					{
-						num2 = this.SoundSocket.SoundBps((string)this.ProjectData.Rows[list[0]].Cells[7].Value);
+						sampleRate = this.SoundSocket.SoundBps((string)this.ProjectData.Rows[exportRows[0]].Cells[7].Value);
 					}
 				}
 				catch
 				{
-					num2 = 44100;
+					sampleRate = 44100;
 				}
 				streamWriter.WriteLine("[Format]");
-				streamWriter.WriteLine(string.Format("SamplesPerSec={0}", num2));
+				streamWriter.WriteLine(string.Format("SamplesPerSec={0}", sampleRate));
 				streamWriter.WriteLine("Channels=2");
 				streamWriter.WriteLine("BitsPerSample=16");
 				streamWriter.WriteLine("");
@@ -862,37 +860,37 @@ namespace SSChanEdit
 					streamWriter.WriteLine("[Track]");
 					streamWriter.WriteLine("Name=音声トラック{0}", i);
 					streamWriter.WriteLine("Index={0}", i);
-					// Elements alternate between audio tracks 0 and 1: even list positions go to
-					// track 0 and odd ones to track 1, so neighbouring clips do not overlap on the
+					// Elements alternate between audio tracks 0 and 1: even positions in exportRows go
+					// to track 0 and odd ones to track 1, so neighbouring clips do not overlap on the
 					// same track.
 					int j = i;
-					while (j < list.Count)
+					while (j < exportRows.Count)
 					{
 						try
 						{
-							num2 = this.SoundSocket.SoundBps((string)this.ProjectData.Rows[list[j]].Cells[7].Value);
+							sampleRate = this.SoundSocket.SoundBps((string)this.ProjectData.Rows[exportRows[j]].Cells[7].Value);
 						}
 						catch
 						{
-							num2 = 44100;
+							sampleRate = 44100;
 						}
-						int num3;
+						int sampleLength;
 						try
 						{
-							num3 = this.SoundSocket.SoundBitLength((string)this.ProjectData.Rows[list[j]].Cells[7].Value);
+							sampleLength = this.SoundSocket.SoundBitLength((string)this.ProjectData.Rows[exportRows[j]].Cells[7].Value);
 						}
 						catch
 						{
-							num3 = 0;
+							sampleLength = 0;
 						}
 						streamWriter.WriteLine("");
 						streamWriter.WriteLine("[Element]");
 						streamWriter.WriteLine("Track={0}", i);
-						streamWriter.WriteLine("Path={0}", this.ProjectData.Rows[list[j]].Cells[7].Value);
-						if (this.ProjectData.Rows[list[j]].Cells[2].Value != null)
+						streamWriter.WriteLine("Path={0}", this.ProjectData.Rows[exportRows[j]].Cells[7].Value);
+						if (this.ProjectData.Rows[exportRows[j]].Cells[2].Value != null)
 						{
 							// Position is in samples: 12.7 seconds at 44100 gives 560070.
-							streamWriter.WriteLine("Position={0}", (int)(((TimeSpan)this.ProjectData.Rows[list[j]].Cells[2].Value).TotalSeconds * num2));
+							streamWriter.WriteLine("Position={0}", (int)(((TimeSpan)this.ProjectData.Rows[exportRows[j]].Cells[2].Value).TotalSeconds * sampleRate));
 						}
 						else
 						{
@@ -900,7 +898,7 @@ namespace SSChanEdit
 						}
 						// Range is the clip length returned by SoundBitLength, or 0 if reading the
 						// file fails.
-						streamWriter.WriteLine("Range=0,{0}", num3);
+						streamWriter.WriteLine("Range=0,{0}", sampleLength);
 						j += 2;
 					}
 				}

@@ -38,7 +38,7 @@ namespace SSChanEdit
             this.Import_Txt = new System.Windows.Forms.ToolStripMenuItem();
             this.Import_Oxk = new System.Windows.Forms.ToolStripMenuItem();
             this.エクスポートEToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.radioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.MakeTrackList = new System.Windows.Forms.ToolStripMenuItem();
             this.MakeMasterWave = new System.Windows.Forms.ToolStripMenuItem();
             this.MakeMasterAviUtil = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
@@ -382,19 +382,19 @@ namespace SSChanEdit
             // エクスポートEToolStripMenuItem
             // 
             this.エクスポートEToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.radioToolStripMenuItem,
+            this.MakeTrackList,
             this.MakeMasterWave,
             this.MakeMasterAviUtil});
             this.エクスポートEToolStripMenuItem.Name = "エクスポートEToolStripMenuItem";
             this.エクスポートEToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
             this.エクスポートEToolStripMenuItem.Text = "エクスポート(&E)";
             // 
-            // radioToolStripMenuItem
+            // MakeTrackList
             // 
-            this.radioToolStripMenuItem.Name = "radioToolStripMenuItem";
-            this.radioToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
-            this.radioToolStripMenuItem.Text = "トラックリスト(&T)...";
-            this.radioToolStripMenuItem.Click += new System.EventHandler(this.radioToolStripMenuItem_Click);
+            this.MakeTrackList.Name = "MakeTrackList";
+            this.MakeTrackList.Size = new System.Drawing.Size(220, 22);
+            this.MakeTrackList.Text = "トラックリスト(&T)...";
+            this.MakeTrackList.Click += new System.EventHandler(this.MakeTrackList_Click);
             // 
             // MakeMasterWave
             // 

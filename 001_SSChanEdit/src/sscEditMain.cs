@@ -123,7 +123,7 @@ namespace SSChanEdit {
         private ToolStripMenuItem Import_Oxk;
         private ToolStripMenuItem Import_Txt;
         private ToolStripMenuItem エクスポートEToolStripMenuItem;
-        private ToolStripMenuItem radioToolStripMenuItem;
+        private ToolStripMenuItem MakeTrackList;
         private ToolStripMenuItem MakeMasterWave;
         private ToolStripSeparator toolStripMenuItem3;
         private ToolStripMenuItem AppTerm;
