@@ -29,19 +29,17 @@ namespace SSChanEdit
                     int layerStart = IDialog.ShowViewI(1); 
 
                     int LastEnd = -1;
-                    string str_res;
-                    str_res = saveFileDialog_Exo.FileName;
                     // The extension is always replaced with .exo, whatever the user typed in the
                     // dialog.
-                    str_res = Path.GetDirectoryName(saveFileDialog_Exo.FileName) + "\\" +
+                    string ExoFileName = Path.GetDirectoryName(saveFileDialog_Exo.FileName) + "\\" +
                         Path.GetFileNameWithoutExtension(saveFileDialog_Exo.FileName) + ".exo";
                     // The file is written in Shift_JIS because the section keys and values below
                     // are Japanese text, and the video editor reads the object file in that
                     // encoding.
-                    fr = new StreamWriter(str_res, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
+                    fr = new StreamWriter(ExoFileName, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
                     int fLOB = 0;
-                    int LineMax = 0;
+                    int LineIndex = 0;
                     double tStart = -1;
                     bool tKeep = false;
                     System.DateTime LastClipEnd = new DateTime(0);
@@ -55,17 +53,17 @@ namespace SSChanEdit
                     fr.WriteLine("audio_ch=2");
                    
                     System.DateTime pretimeline = new DateTime(0);
-                    while (LineMax < ProjectData.RowCount)
+                    while (LineIndex < ProjectData.RowCount)
                     {
                         // The label is refreshed every 10 rows rather than on every row.
-                        if (LineMax % 10 == 0)
+                        if (LineIndex % 10 == 0)
                         {
-                            ProgressText.Text = string.Format("Output... : {0} / {1}", LineMax, ProjectData.RowCount);
+                            ProgressText.Text = string.Format("Output... : {0} / {1}", LineIndex, ProjectData.RowCount);
                         }
 
-                        if ((bool?)ProjectData.Rows[LineMax].Cells[0].Value == true
-                            && ProjectData.Rows[LineMax].Cells[2] != null
-                            && ProjectData.Rows[LineMax].Cells[0] != null)
+                        if ((bool?)ProjectData.Rows[LineIndex].Cells[0].Value == true
+                            && ProjectData.Rows[LineIndex].Cells[2] != null
+                            && ProjectData.Rows[LineIndex].Cells[0] != null)
                         {
                             // tStart is set to 0 once, at the first checked row.
                             if (!tKeep)
@@ -80,7 +78,7 @@ namespace SSChanEdit
                             System.DateTime writetimelineorg;
 
                             // 開始計算
-                            sec = ((TimeSpan)ProjectData.Rows[LineMax].Cells[2]?.Value).TotalSeconds;
+                            sec = ((TimeSpan)ProjectData.Rows[LineIndex].Cells[2]?.Value).TotalSeconds;
 
                             // UTC に応じて時刻を読み替える
                             work = ConvertFromUnixTimestamp(tStart);
@@ -93,7 +91,7 @@ namespace SSChanEdit
                             writetimeline = work.AddSeconds(0.0);
 
                             // 終了計算
-                            sec = ((TimeSpan)ProjectData.Rows[LineMax].Cells[3]?.Value).TotalSeconds;
+                            sec = ((TimeSpan)ProjectData.Rows[LineIndex].Cells[3]?.Value).TotalSeconds;
                             work = ConvertFromUnixTimestamp(tStart);
                             work = work.ToUniversalTime();
                             work = ConvertFromUnixTimestamp(sec - work.TimeOfDay.TotalMilliseconds / 1000.0);
@@ -125,7 +123,7 @@ namespace SSChanEdit
                             int WEndFrames = (int)(writetimelineend.TimeOfDay.TotalSeconds * 30.0) + 1;
 
                             Console.WriteLine(string.Format("{0} - {1} : {2}", WElapsedFrames, WEndFrames,
-                                ProjectData.Rows[LineMax].Cells[5].Value as string));
+                                ProjectData.Rows[LineIndex].Cells[5].Value as string));
 
                             // The start frame must follow the previous clip's last frame. For
                             // example, if LastEnd is 80, a start of 78 becomes 81.
@@ -157,8 +155,8 @@ namespace SSChanEdit
 
                             // Only rows whose type cell is "字幕" or empty get a text clip. Other
                             // rows can still get a sound clip below.
-                            if ((string)ProjectData.Rows[LineMax].Cells[4].Value == "字幕"
-                                || (string)ProjectData.Rows[LineMax].Cells[4].Value == "")
+                            if ((string)ProjectData.Rows[LineIndex].Cells[4].Value == "字幕"
+                                || (string)ProjectData.Rows[LineIndex].Cells[4].Value == "")
                             {
                                 // fLOB numbers objects consecutively across both text and sound
                                 // clips. It only advances when a section is written, so the
@@ -191,7 +189,7 @@ namespace SSChanEdit
                                 fr.WriteLine("color=" + colorText);
                                 fr.WriteLine("color2=" + colorEdge);
                                 fr.WriteLine("font=" + this.Font.Name);
-                                string subtitle = ProjectData.Rows[LineMax].Cells[5].Value as string;
+                                string subtitle = ProjectData.Rows[LineIndex].Cells[5].Value as string;
                                 fr.WriteLine("text=" + ConvertText2Exo(subtitle));
                                 fr.WriteLine("[" + fLOB.ToString() + ".1]");
                                 fr.WriteLine("_name=標準描画");
@@ -207,7 +205,7 @@ namespace SSChanEdit
                             // A sound clip is written only when the row's audio path exists on
                             // disk (an empty DBNull cell has none). It goes one layer below the
                             // text, at layerStart + 1, with the same start and end frames.
-                            if (File.Exists(ProjectData.Rows[LineMax].Cells[7].Value as string))
+                            if (File.Exists(ProjectData.Rows[LineIndex].Cells[7].Value as string))
                             {
                                 fr.WriteLine("[" + fLOB.ToString() + "]");
                                 fr.WriteLine("start=" + WElapsedFrames.ToString());
@@ -221,7 +219,7 @@ namespace SSChanEdit
                                 fr.WriteLine("再生速度=100.0");
                                 fr.WriteLine("ループ再生=0");
                                 fr.WriteLine("動画ファイルと連携=0");
-                                fr.WriteLine("file=" + (string)ProjectData.Rows[LineMax].Cells[7].Value);
+                                fr.WriteLine("file=" + (string)ProjectData.Rows[LineIndex].Cells[7].Value);
                                 fr.WriteLine("[" + fLOB.ToString() + ".1]");
                                 fr.WriteLine("_name=標準再生");
                                 fr.WriteLine("音量=100.0");
@@ -229,12 +227,12 @@ namespace SSChanEdit
                                 fLOB++;
                             }
                         }
-                        LineMax++;
+                        LineIndex++;
                     }
                     fr.Close();
                     fr.Dispose();
 
-                    ProgressText.Text = string.Format("finished.");
+                    ProgressText.Text = "finished.";
                 }
                 catch (System.Exception ex)
                 {
@@ -273,7 +271,7 @@ namespace SSChanEdit
             // A row with no audio path has nothing to regenerate.
             if (DBNull.Value.Equals(ProjectData.CurrentRow.Cells[7].Value)) return;
 
-            string tt = (string)ProjectData.CurrentRow.Cells[7].Value;
+            string WavePath = (string)ProjectData.CurrentRow.Cells[7].Value;
 
             // The current row index is stored before MakeTTSVoice_Click is called, so that call
             // can see which row to regenerate.
@@ -282,7 +280,7 @@ namespace SSChanEdit
             // regeneration.
             try
             {
-                File.Delete(tt);
+                File.Delete(WavePath);
             }
             catch
             {
@@ -294,7 +292,7 @@ namespace SSChanEdit
             {
                 try
                 {
-                    VoiceDataDirectory = Path.GetDirectoryName(tt);
+                    VoiceDataDirectory = Path.GetDirectoryName(WavePath);
                 }
                 catch
                 {
