@@ -143,8 +143,8 @@ namespace SSChanEdit
 			{
 				if (PlayList[PlayerIndex].sWwriter != null)
 				{
-					double Length = (double)PlayList[PlayerIndex].sWwriter.Length;           // データバイト長
-					double averageBytesPerSecond = (double)PlayList[PlayerIndex].sWwriter.WaveFormat.AverageBytesPerSecond;    // 1秒当たりのデータレートバイト数
+					double Length = PlayList[PlayerIndex].sWwriter.Length;           // データバイト長
+					double averageBytesPerSecond = PlayList[PlayerIndex].sWwriter.WaveFormat.AverageBytesPerSecond;    // 1秒当たりのデータレートバイト数
 					// Bytes over byte rate: 352800 bytes at 176400 B/s is 2000 ms.
 					double TimeMsec = Length / averageBytesPerSecond * 1000; // データの長さ（ミリ秒）
 					tSpan = TimeSpan.FromMilliseconds(TimeMsec);
@@ -158,8 +158,8 @@ namespace SSChanEdit
 				// Checked after the writer, so when both exist the playback position wins.
 				if (PlayList[PlayerIndex].sWOut != null)
 				{
-					double Length = (double)PlayList[PlayerIndex].sWOut.GetPosition();           // データバイト長
-					double averageBytesPerSecond = (double)PlayList[PlayerIndex].sWOut.OutputWaveFormat.AverageBytesPerSecond;    // 1秒当たりのデータレートバイト数
+					double Length = PlayList[PlayerIndex].sWOut.GetPosition();           // データバイト長
+					double averageBytesPerSecond = PlayList[PlayerIndex].sWOut.OutputWaveFormat.AverageBytesPerSecond;    // 1秒当たりのデータレートバイト数
 					double TimeMsec = Length / averageBytesPerSecond * 1000; // データの長さ（ミリ秒）
 					tSpan = TimeSpan.FromMilliseconds(TimeMsec);
 					Ret = string.Format("+{0:00}{1:00}{2:00}{3:000}",
@@ -260,7 +260,7 @@ namespace SSChanEdit
 		{
 			// Walks backwards so entries removed by the stop events do not shift indices still to
 			// be visited.
-			for (int i = ((int)PlayList.Count - 1); i >= 0; i--)
+			for (int i = PlayList.Count - 1; i >= 0; i--)
 			{
 				SoundStop(i);
 			}

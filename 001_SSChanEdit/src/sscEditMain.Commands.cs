@@ -539,7 +539,7 @@ namespace SSChanEdit
 		{
 			try
 			{
-				TimeSpan timeSpan = TimeSpan.FromSeconds((double)this.TimeSelector.Value);
+				TimeSpan timeSpan = TimeSpan.FromSeconds(this.TimeSelector.Value);
 				// Seeking lands 2 seconds before the slider position so there is lead-in. A
 				// negative result is caught and ignored.
 				this.MediaWindow.Ctlcontrols.currentPosition = timeSpan.TotalSeconds - 2.0;

@@ -62,9 +62,9 @@ namespace SSChanEdit
 
 							if (File.Exists(ProjectData.Rows[i].Cells[7].Value as string))
 							{
-								using (var writer = new WaveFileReader((string)ProjectData.Rows[i].Cells[7].Value))
+								using (var reader = new WaveFileReader((string)ProjectData.Rows[i].Cells[7].Value))
 								{
-									EdTime += writer.TotalTime;
+									EdTime += reader.TotalTime;
 								}
 							}
 
@@ -98,7 +98,7 @@ namespace SSChanEdit
 						// Bytes per sample rounded up to whole bytes: 16 bits gives 2, so with 2
 						// channels one frame (BlockSize) is 4 bytes and BytePerSec is 44100 * 2 *
 						// 2 = 176400.
-						int BitSample = (ushort)Math.Ceiling((double)hToc.createHeader.BitPerSample / 8.0);
+						int BitSample = (ushort)Math.Ceiling(hToc.createHeader.BitPerSample / 8.0);
 						hToc.createHeader.BlockSize = (short)(BitSample * hToc.createHeader.Channel);
 						hToc.createHeader.BytePerSec = hToc.createHeader.SampleRate * hToc.createHeader.Channel * BitSample;
 
@@ -192,7 +192,7 @@ namespace SSChanEdit
 										// 44-byte header, added to the read position below.
 										rd.Seek(16, System.IO.SeekOrigin.Begin);
 										rd.Read(ReadSize, 0, 2);
-										int HadderSize = (Int16)BitConverter.ToInt16(ReadSize, 0) - 16; //音声データ開始位置
+										int HadderSize = BitConverter.ToInt16(ReadSize, 0) - 16; //音声データ開始位置
 
 										//データチャンク上書きはじめ
 										try

@@ -61,12 +61,11 @@ namespace TTS_VoiceWrite
 
 
             // 保存用WAVEファイルストリーム
-            string outFile = OutputFile;
             SpFileStream outStream;
             outStream = new SpFileStream();
             // Create-for-write makes a new file, so the stream must be opened before it is
             // attached as the voice output.
-            outStream.Open(outFile, SpeechStreamFileMode.SSFMCreateForWrite,false);
+            outStream.Open(OutputFile, SpeechStreamFileMode.SSFMCreateForWrite,false);
 
             // 音声出力ストリーム 
             sv.AudioOutputStream = outStream;
