@@ -298,25 +298,25 @@ namespace SSChanEdit {
             SoundVol.Value = MediaWindow.settings.volume;
 
             //設定情報
-            var diff = Properties.Settings.Default;
+            var settings = Properties.Settings.Default;
 
             //フォント情報
-            ProjectData.Font = diff.MainFont;
+            ProjectData.Font = settings.MainFont;
 
             //バックアップ
-            BackupProcess.Enabled = diff.BackupMode;
-            CyclicPrjSave.Checked = diff.BackupMode;
+            BackupProcess.Enabled = settings.BackupMode;
+            CyclicPrjSave.Checked = settings.BackupMode;
 
-            BackupFile1.Text = diff.BackupFile1;
-            BackupFile2.Text = diff.BackupFile2;
-            BackupFile3.Text = diff.BackupFile3;
-            BackupFile4.Text = diff.BackupFile4;
-            BackupFile5.Text = diff.BackupFile5;
-            ResentFile1.Text = diff.ResentFile1;
-            ResentFile2.Text = diff.ResentFile2;
-            ResentFile3.Text = diff.ResentFile3;
-            ResentFile4.Text = diff.ResentFile4;
-            ResentFile5.Text = diff.ResentFile5;
+            BackupFile1.Text = settings.BackupFile1;
+            BackupFile2.Text = settings.BackupFile2;
+            BackupFile3.Text = settings.BackupFile3;
+            BackupFile4.Text = settings.BackupFile4;
+            BackupFile5.Text = settings.BackupFile5;
+            ResentFile1.Text = settings.ResentFile1;
+            ResentFile2.Text = settings.ResentFile2;
+            ResentFile3.Text = settings.ResentFile3;
+            ResentFile4.Text = settings.ResentFile4;
+            ResentFile5.Text = settings.ResentFile5;
 
             VoiceListUpdate();  //音声ライブラリ参照
         }
@@ -522,19 +522,19 @@ namespace SSChanEdit {
 
             // Recent and backup lists are saved on every close attempt, even one that was
             // cancelled.
-            var diff = Properties.Settings.Default;
-            diff.BackupFile1 = BackupFile1.Text;
-            diff.BackupFile2 = BackupFile2.Text;
-            diff.BackupFile3 = BackupFile3.Text;
-            diff.BackupFile4 = BackupFile4.Text;
-            diff.BackupFile5 = BackupFile5.Text;
-            diff.ResentFile1 = ResentFile1.Text;
-            diff.ResentFile2 = ResentFile2.Text;
-            diff.ResentFile3 = ResentFile3.Text;
-            diff.ResentFile4 = ResentFile4.Text;
-            diff.ResentFile5 = ResentFile5.Text;
+            var settings = Properties.Settings.Default;
+            settings.BackupFile1 = BackupFile1.Text;
+            settings.BackupFile2 = BackupFile2.Text;
+            settings.BackupFile3 = BackupFile3.Text;
+            settings.BackupFile4 = BackupFile4.Text;
+            settings.BackupFile5 = BackupFile5.Text;
+            settings.ResentFile1 = ResentFile1.Text;
+            settings.ResentFile2 = ResentFile2.Text;
+            settings.ResentFile3 = ResentFile3.Text;
+            settings.ResentFile4 = ResentFile4.Text;
+            settings.ResentFile5 = ResentFile5.Text;
 
-            diff.Save();
+            settings.Save();
         }
 
         //アプリケーション終了
