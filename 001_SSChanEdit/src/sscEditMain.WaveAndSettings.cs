@@ -492,8 +492,8 @@ namespace SSChanEdit
 							CurDir = SelectDirectory(CurDir);
 						}
 
-						// SelectDirectory appears to return "false" or an empty string when no
-						// folder is chosen; both end without a path.
+						// SelectDirectory returns an empty string when no folder is chosen, and that
+						// ends without a path.
 						if (CurDir == "false" || CurDir == "")
 						{
 							return;
@@ -833,7 +833,7 @@ namespace SSChanEdit
 				ProgressText.Text = "処理中";
 				while (i < ProjectData.RowCount)
 				{
-					// Percent done; RowCount includes the new row, so the bar stays below 100.
+					// Percent done; the last row gives just under 100.
 					ProgressBar.Value = i * 100 / ProjectData.RowCount;
 					if (!DBNull.Value.Equals(ProjectData.Rows[i].Cells[7].Value))
 					{
